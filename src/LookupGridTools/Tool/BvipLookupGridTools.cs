@@ -317,7 +317,7 @@ namespace LookupGridTools.Tool
                 Utility.AddFilter("IsAgent", "1", ds.Tables[0]);
             }
             Utility.AddFilter("__UserNO", GlobalDorvitec.StaticUserID, ds.Tables[0]);
-            DataTable dt = Right.Find(ds);
+            DataTable dt = Torvoza.Fgs.Agent.Right.Find(ds);
             DataTable dtSource = (DataTable)this.gridControlData.DataSource;
             dtSource.Rows.Clear();
 

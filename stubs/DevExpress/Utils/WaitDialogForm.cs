@@ -1,0 +1,68 @@
+// Stand-in for DevExpress.Utils.WaitDialogForm (commercial, not in the repo): a small top-most box that
+// appears as soon as it is created (non-modal), shows a Caption and a title, and goes away on Close.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public partial class WaitDialogForm : Form
+    {
+        private readonly Label _label;
+        private string _caption;
+
+        public WaitDialogForm()
+            : this("Loading Data. Please Wait.", "")
+        {
+        }
+
+        public WaitDialogForm(string caption)
+            : this(caption, "")
+        {
+        }
+
+        public WaitDialogForm(string caption, string title)
+            : this(caption, title, new Size(260, 50))
+        {
+        }
+
+        public WaitDialogForm(string caption, string title, Size size)
+        {
+            FormBorderStyle = FormBorderStyle.FixedSingle;
+            ControlBox = false;
+            ShowInTaskbar = false;
+            TopMost = true;
+            StartPosition = FormStartPosition.CenterScreen;
+            ClientSize = size;
+            _label = new Label();
+            _label.Dock = DockStyle.Fill;
+            _label.TextAlign = ContentAlignment.MiddleCenter;
+            Controls.Add(_label);
+            Caption = caption;
+            Text = title ?? "";
+            Show();
+            Refresh();
+        }
+
+        /// <summary>The message shown; repainted at once because the caller is usually busy.</summary>
+        public string Caption
+        {
+            get { return _caption; }
+            set
+            {
+                _caption = value ?? "";
+                _label.Text = _caption;
+                if (Visible)
+                {
+                    Refresh();
+                }
+            }
+        }
+
+        /// <summary>Changes the caption (same as setting Caption).</summary>
+        public void SetCaption(string caption)
+        {
+            Caption = caption;
+        }
+    }
+}

@@ -13,19 +13,23 @@ namespace Host
         /// <summary>The signed-in session.</summary>
         public static GlobalDorvitec Global;
 
-        /// <summary>Prints each row of the table as "column=value" pairs.</summary>
+        /// <summary>Prints the number of rows, then each row.</summary>
         public static void Print(DataTable table)
         {
             Console.WriteLine("Rows: " + (table == null ? 0 : table.Rows.Count));
             if (table == null)
                 return;
             foreach (DataRow row in table.Rows)
-            {
-                string line = "";
-                foreach (DataColumn column in table.Columns)
-                    line += (line == "" ? "" : "; ") + column.ColumnName + "=" + GenericObject.ConvertToString(row[column]);
-                Console.WriteLine(line);
-            }
+                Print(row);
+        }
+
+        /// <summary>Prints the row as "column=value" pairs.</summary>
+        public static void Print(DataRow row)
+        {
+            string line = "";
+            foreach (DataColumn column in row.Table.Columns)
+                line += (line == "" ? "" : "; ") + column.ColumnName + "=" + GenericObject.ConvertToString(row[column]);
+            Console.WriteLine(line);
         }
 
         public static void PaymentCode()

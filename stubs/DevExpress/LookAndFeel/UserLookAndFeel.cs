@@ -24,9 +24,6 @@ namespace DevExpress.LookAndFeel
             SkinName = "DevExpress Style";
         }
 
-        /// <summary>The look and feel every control uses unless it sets its own.</summary>
-        public static UserLookAndFeel Default { get; } = new UserLookAndFeel(null);
-
         public object Owner { get; private set; }
 
         public bool UseDefaultLookAndFeel { get; set; }
@@ -36,12 +33,5 @@ namespace DevExpress.LookAndFeel
         public LookAndFeelStyle Style { get; set; }
 
         public string SkinName { get; set; }
-
-        public void SetSkinStyle(string skinName)
-        {
-            SkinName = skinName;
-            Style = LookAndFeelStyle.Skin;
-            UseDefaultLookAndFeel = false;
-        }
     }
 }

@@ -58,11 +58,5 @@ namespace DevExpress.Utils
                 }
             }
         }
-
-        /// <summary>Changes the caption (same as setting Caption).</summary>
-        public void SetCaption(string caption)
-        {
-            Caption = caption;
-        }
     }
 }

@@ -80,10 +80,6 @@ namespace DevExpress.XtraBars
 
         public object Tag { get; set; }
 
-        public Image Glyph { get; set; }
-
-        public string Hint { get; set; }
-
         public BarManager Manager { get; set; }
 
         public BarItemVisibility Visibility
@@ -121,19 +117,6 @@ namespace DevExpress.XtraBars
 
     public partial class BarButtonItem : BarItem
     {
-        public BarButtonItem()
-        {
-        }
-
-        public BarButtonItem(BarManager manager, string caption)
-        {
-            Manager = manager;
-            Caption = caption ?? "";
-            if (manager != null)
-            {
-                manager.Items.Add(this);
-            }
-        }
     }
 
     /// <summary>A place where an item shows (in a menu or bar).</summary>
@@ -253,7 +236,6 @@ namespace DevExpress.XtraBars
 
         public bool UseWholeRow { get; set; }
 
-        public bool DrawSizeGrip { get; set; }
     }
 
     public partial class Bar
@@ -374,8 +356,6 @@ namespace DevExpress.XtraBars
 
         public int MaxItemId { get; set; }
 
-        public Control Form { get; set; }
-
         public void BeginInit()
         {
         }
@@ -398,15 +378,9 @@ namespace DevExpress.XtraBars
         public BarAndDockingAppearances()
         {
             Menu = new AppearanceObject();
-            MenuCaption = new AppearanceObject();
-            SideStrip = new AppearanceObject();
         }
 
         public AppearanceObject Menu { get; private set; }
-
-        public AppearanceObject MenuCaption { get; private set; }
-
-        public AppearanceObject SideStrip { get; private set; }
     }
 
     public partial class PopupMenu : Component, ISupportInitialize
@@ -429,16 +403,6 @@ namespace DevExpress.XtraBars
                 container.Add(this);
             }
         }
-
-        public PopupMenu(BarManager manager)
-            : this()
-        {
-            Manager = manager;
-        }
-
-        public event CancelEventHandler BeforePopup;
-
-        public event EventHandler CloseUp;
 
         public string Name { get; set; }
 
@@ -465,19 +429,6 @@ namespace DevExpress.XtraBars
             return ItemLinks.Add(item);
         }
 
-        public void AddItems(BarItem[] items)
-        {
-            foreach (BarItem item in items)
-            {
-                AddItem(item);
-            }
-        }
-
-        public void ClearLinks()
-        {
-            ItemLinks.Clear();
-        }
-
         public void BeginInit()
         {
         }
@@ -494,19 +445,12 @@ namespace DevExpress.XtraBars
         /// <summary>Shows the menu at a screen point: one entry per shown item link.</summary>
         public void ShowPopup(Point screenPoint)
         {
-            CancelEventArgs args = new CancelEventArgs();
-            BeforePopup?.Invoke(this, args);
-            if (args.Cancel)
-            {
-                return;
-            }
             HidePopup();
             _strip = BuildStrip();
             if (_strip.Items.Count == 0)
             {
                 return;
             }
-            _strip.Closed += (s, e) => CloseUp?.Invoke(this, EventArgs.Empty);
             _strip.Show(screenPoint);
         }
 
@@ -539,7 +483,7 @@ namespace DevExpress.XtraBars
                 {
                     strip.Items.Add(new ToolStripSeparator());
                 }
-                ToolStripMenuItem menuItem = new ToolStripMenuItem(link.Item.Caption, link.Item.Glyph);
+                ToolStripMenuItem menuItem = new ToolStripMenuItem(link.Item.Caption);
                 menuItem.Enabled = link.Item.Enabled;
                 menuItem.Name = link.Item.Name;
                 BarItemLink clicked = link;

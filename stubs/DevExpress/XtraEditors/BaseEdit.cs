@@ -78,8 +78,6 @@ namespace DevExpress.XtraEditors
         /// <summary>Enter moves the focus to the next control.</summary>
         public bool EnterMoveNextControl { get; set; }
 
-        public bool IsModified { get; set; }
-
         public virtual object EditValue
         {
             get { return _editValue; }
@@ -116,10 +114,6 @@ namespace DevExpress.XtraEditors
                 return false;
             }
             _editValue = args.NewValue;
-            if (byUser)
-            {
-                IsModified = true;
-            }
             if (!byUser || !Equals(args.NewValue, value))
             {
                 UpdateDisplayText();
@@ -283,19 +277,6 @@ namespace DevExpress.XtraEditors
         {
             base.OnValidated(e);
             _oldEditValue = _editValue;
-        }
-
-        /// <summary>Checks the value as when the focus leaves; returns false when Validating cancelled.</summary>
-        public virtual bool DoValidate()
-        {
-            CancelEventArgs args = new CancelEventArgs();
-            OnValidating(args);
-            if (args.Cancel)
-            {
-                return false;
-            }
-            OnValidated(EventArgs.Empty);
-            return true;
         }
     }
 }

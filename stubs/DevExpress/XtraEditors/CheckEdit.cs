@@ -38,12 +38,6 @@ namespace DevExpress.XtraEditors
             set { EditValue = value ? Properties.ValueChecked : Properties.ValueUnchecked; }
         }
 
-        public CheckState CheckState
-        {
-            get { return Checked ? CheckState.Checked : CheckState.Unchecked; }
-            set { Checked = value == CheckState.Checked; }
-        }
-
         public override string Text
         {
             get { return Properties == null ? base.Text : Properties.Caption; }

@@ -152,7 +152,6 @@ namespace DevExpress.XtraEditors
             if (index < Properties.Items.Count)
             {
                 SelectedIndex = index;
-                IsModified = true;
             }
             Focus();
             MaskBox.SelectAll();

@@ -98,9 +98,17 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    public partial class ImageListBoxControl : ListBox
+    public partial class ImageListBoxControl : ListBox, System.ComponentModel.ISupportInitialize
     {
         private ImageList _imageList;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
 
         public ImageListBoxControl()
         {

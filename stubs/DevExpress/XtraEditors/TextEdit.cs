@@ -64,37 +64,9 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        public int SelectionStart
-        {
-            get { return _maskBox.SelectionStart; }
-            set { _maskBox.SelectionStart = value; }
-        }
-
-        public int SelectionLength
-        {
-            get { return _maskBox.SelectionLength; }
-            set { _maskBox.SelectionLength = value; }
-        }
-
-        public string SelectedText
-        {
-            get { return _maskBox.SelectedText; }
-            set { _maskBox.SelectedText = value; }
-        }
-
         public void SelectAll()
         {
             _maskBox.SelectAll();
-        }
-
-        public void Select(int start, int length)
-        {
-            _maskBox.Select(start, length);
-        }
-
-        public void DeselectAll()
-        {
-            _maskBox.SelectionLength = 0;
         }
 
         protected override void ApplyProperties()
@@ -155,7 +127,7 @@ namespace DevExpress.XtraEditors
             }
             string candidate = _maskBox.Text.Remove(_maskBox.SelectionStart, _maskBox.SelectionLength)
                 .Insert(_maskBox.SelectionStart, e.KeyChar.ToString());
-            if (!Properties.Mask.IsAcceptable(candidate, false))
+            if (!Properties.Mask.IsAcceptable(candidate))
             {
                 e.Handled = true;
             }
@@ -168,7 +140,7 @@ namespace DevExpress.XtraEditors
             {
                 return;
             }
-            if (!Properties.Mask.IsAcceptable(_maskBox.Text, false))
+            if (!Properties.Mask.IsAcceptable(_maskBox.Text))
             {
                 // pasted or otherwise entered text the mask refuses: put back the last good text
                 int caret = Math.Min(_lastAcceptedText.Length, Math.Max(0, _maskBox.SelectionStart - 1));
@@ -230,12 +202,6 @@ namespace DevExpress.XtraEditors
             base.OnLeave(e);
         }
 
-        public override bool DoValidate()
-        {
-            FlushPendingEditValueChanged();
-            return base.DoValidate();
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing)
@@ -267,12 +233,6 @@ namespace DevExpress.XtraEditors
             get { return (RepositoryItemMemoEdit)base.Properties; }
         }
 
-        public string[] Lines
-        {
-            get { return MaskBox.Lines; }
-            set { MaskBox.Lines = value; }
-        }
-
         protected override void ApplyProperties()
         {
             base.ApplyProperties();
@@ -281,8 +241,6 @@ namespace DevExpress.XtraEditors
             {
                 MaskBox.WordWrap = p.WordWrap;
                 MaskBox.ScrollBars = p.ScrollBars;
-                MaskBox.AcceptsReturn = p.AcceptsReturn;
-                MaskBox.AcceptsTab = p.AcceptsTab;
             }
         }
     }

@@ -83,8 +83,6 @@ namespace DevExpress.XtraLayout
         /// <summary>The designed size inside the layout.</summary>
         public Size Size { get; set; }
 
-        public Utils.Padding Padding { get; set; }
-
         public Utils.Padding Spacing { get; set; }
 
         public LayoutVisibility Visibility
@@ -142,23 +140,6 @@ namespace DevExpress.XtraLayout
     {
         private Control _control;
 
-        public LayoutControlItem()
-        {
-        }
-
-        public LayoutControlItem(LayoutControl layoutControl, Control control)
-        {
-            Control = control;
-            if (layoutControl != null)
-            {
-                if (layoutControl.Root == null)
-                {
-                    layoutControl.Root = new LayoutControlGroup();
-                }
-                layoutControl.Root.Items.Add(this);
-            }
-        }
-
         /// <summary>The control this item places.</summary>
         public Control Control
         {
@@ -181,10 +162,6 @@ namespace DevExpress.XtraLayout
     }
 
     public partial class SplitterItem : BaseLayoutItem
-    {
-    }
-
-    public partial class EmptySpaceItem : BaseLayoutItem
     {
     }
 
@@ -247,8 +224,6 @@ namespace DevExpress.XtraLayout
 
         public LayoutItemCollection Items { get; private set; }
 
-        public bool GroupBordersVisible { get; set; } = true;
-
         internal LayoutControl OwnerControl { get; set; }
 
         internal void OnItemsChanged()
@@ -258,15 +233,6 @@ namespace DevExpress.XtraLayout
             {
                 owner.ArrangeItems();
             }
-        }
-
-        public LayoutControlItem AddItem(string text, Control control)
-        {
-            LayoutControlItem item = new LayoutControlItem();
-            item.Text = text;
-            item.Control = control;
-            Items.Add(item);
-            return item;
         }
     }
 

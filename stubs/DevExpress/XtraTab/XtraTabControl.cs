@@ -20,27 +20,9 @@ namespace DevExpress.XtraTab
         }
     }
 
-    public partial class XtraTabPageChangedEventArgs : EventArgs
-    {
-        public XtraTabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
-        {
-            PrevPage = prevPage;
-            Page = page;
-        }
-
-        public XtraTabPage PrevPage { get; private set; }
-
-        public XtraTabPage Page { get; private set; }
-    }
-
-    public delegate void TabPageChangedEventHandler(object sender, XtraTabPageChangedEventArgs e);
-
     public partial class XtraTabControl : TabControl, ISupportInitialize
     {
         private TabPage _pendingPage;
-        private XtraTabPage _lastPage;
-
-        public event TabPageChangedEventHandler SelectedPageChanged;
 
         public XtraTabPage SelectedTabPage
         {
@@ -55,12 +37,6 @@ namespace DevExpress.XtraTab
                 _pendingPage = null;
                 SelectedTab = value;
             }
-        }
-
-        public int SelectedTabPageIndex
-        {
-            get { return SelectedIndex; }
-            set { SelectedIndex = value; }
         }
 
         public void BeginInit()
@@ -84,18 +60,6 @@ namespace DevExpress.XtraTab
                 TabPage page = _pendingPage;
                 _pendingPage = null;
                 SelectedTab = page;
-            }
-        }
-
-        protected override void OnSelectedIndexChanged(EventArgs e)
-        {
-            base.OnSelectedIndexChanged(e);
-            XtraTabPage page = SelectedTab as XtraTabPage;
-            if (page != _lastPage)
-            {
-                XtraTabPage prev = _lastPage;
-                _lastPage = page;
-                SelectedPageChanged?.Invoke(this, new XtraTabPageChangedEventArgs(prev, page));
             }
         }
     }

@@ -19,8 +19,17 @@ namespace Dorvitec.Windows
     {
     }
 
-    public partial class GroupBoxDorvitec : GroupBox
+    public partial class GroupBoxDorvitec : GroupBox, System.ComponentModel.ISupportInitialize
     {
+        public bool ShowCaption { get; set; } = true;
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
     }
 
     public partial class CheckBoxDorvitec : DevExpress.XtraEditors.CheckEdit

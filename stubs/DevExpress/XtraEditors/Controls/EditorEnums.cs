@@ -20,18 +20,6 @@ namespace DevExpress.XtraEditors.Controls
         HideTextEditor
     }
 
-    public enum BorderStyles
-    {
-        Default,
-        NoBorder,
-        Simple,
-        Flat,
-        HotFlat,
-        UltraFlat,
-        Style3D,
-        Office2003
-    }
-
     /// <summary>Arguments of EditValueChanging: setting Cancel keeps the old value.</summary>
     public partial class ChangingEventArgs : CancelEventArgs
     {

@@ -20,9 +20,6 @@ namespace DevExpress.XtraEditors.Repository
             Name = "";
             AutoHeight = true;
             Appearance = new AppearanceObject();
-            AppearanceDisabled = new AppearanceObject();
-            AppearanceFocused = new AppearanceObject();
-            AppearanceReadOnly = new AppearanceObject();
         }
 
         /// <summary>Raised when a setting the owning editor shows changes (ReadOnly, mask, items ...).</summary>
@@ -38,8 +35,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public object Tag { get; set; }
 
-        public BorderStyles BorderStyle { get; set; }
-
         public bool ReadOnly
         {
             get { return _readOnly; }
@@ -48,22 +43,11 @@ namespace DevExpress.XtraEditors.Repository
 
         public AppearanceObject Appearance { get; private set; }
 
-        public AppearanceObject AppearanceDisabled { get; private set; }
-
-        public AppearanceObject AppearanceFocused { get; private set; }
-
-        public AppearanceObject AppearanceReadOnly { get; private set; }
-
         /// <summary>The editor these properties belong to; null for a grid column editor.</summary>
         public BaseEdit OwnerEdit { get; internal set; }
 
         /// <summary>True between BeginInit and EndInit.</summary>
         public bool IsLoading { get; private set; }
-
-        public virtual string EditorTypeName
-        {
-            get { return "BaseEdit"; }
-        }
 
         public virtual void BeginInit()
         {
@@ -115,12 +99,6 @@ namespace DevExpress.XtraEditors.Repository
             Mask = new MaskProperties();
             EditValueChangedFiringMode = EditValueChangedFiringMode.Default;
             EditValueChangedDelay = 300;
-            NullText = "";
-        }
-
-        public override string EditorTypeName
-        {
-            get { return "TextEdit"; }
         }
 
         public char PasswordChar
@@ -148,10 +126,6 @@ namespace DevExpress.XtraEditors.Repository
 
         public int EditValueChangedDelay { get; set; }
 
-        public string NullText { get; set; }
-
-        public bool AllowNullInput { get; set; }
-
         public string DisplayFormatString { get; set; }
     }
 
@@ -168,11 +142,6 @@ namespace DevExpress.XtraEditors.Repository
         public event ButtonPressedEventHandler ButtonClick;
 
         public event ButtonPressedEventHandler ButtonPressed;
-
-        public override string EditorTypeName
-        {
-            get { return "ButtonEdit"; }
-        }
 
         public EditorButtonCollection Buttons { get; private set; }
 
@@ -199,23 +168,13 @@ namespace DevExpress.XtraEditors.Repository
         {
             Items = new ComboBoxItemCollection();
             Items.CollectionChanged += (s, e) => OnPropertiesChanged();
-            DropDownRows = 7;
         }
 
         public event EventHandler SelectedIndexChanged;
 
         public event EventHandler SelectedValueChanged;
 
-        public override string EditorTypeName
-        {
-            get { return "ComboBoxEdit"; }
-        }
-
         public ComboBoxItemCollection Items { get; private set; }
-
-        public int DropDownRows { get; set; }
-
-        public bool Sorted { get; set; }
 
         public void RaiseSelectedIndexChanged(object sender, EventArgs e)
         {
@@ -236,27 +195,14 @@ namespace DevExpress.XtraEditors.Repository
             ScrollBars = ScrollBars.Vertical;
         }
 
-        public override string EditorTypeName
-        {
-            get { return "MemoEdit"; }
-        }
-
         public bool WordWrap { get; set; }
 
         public ScrollBars ScrollBars { get; set; }
-
-        public bool AcceptsReturn { get; set; } = true;
-
-        public bool AcceptsTab { get; set; }
     }
 
-    /// <summary>The properties of a DateEdit's calendar time part (kept only for the designer).</summary>
+    /// <summary>The properties of a DateEdit's calendar time part (kept for the designer; not shown).</summary>
     public partial class RepositoryItemTimeEdit : RepositoryItemButtonEdit
     {
-        public override string EditorTypeName
-        {
-            get { return "TimeEdit"; }
-        }
     }
 
     public partial class RepositoryItemDateEdit : RepositoryItemButtonEdit
@@ -264,20 +210,9 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemDateEdit()
         {
             CalendarTimeProperties = new RepositoryItemTimeEdit();
-            MinValue = DateTime.MinValue;
-            MaxValue = DateTime.MaxValue;
-        }
-
-        public override string EditorTypeName
-        {
-            get { return "DateEdit"; }
         }
 
         public RepositoryItemTimeEdit CalendarTimeProperties { get; private set; }
-
-        public DateTime MinValue { get; set; }
-
-        public DateTime MaxValue { get; set; }
 
         public override string GetDisplayText(object editValue)
         {
@@ -300,11 +235,6 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public event EventHandler CheckedChanged;
-
-        public override string EditorTypeName
-        {
-            get { return "CheckEdit"; }
-        }
 
         public string Caption
         {

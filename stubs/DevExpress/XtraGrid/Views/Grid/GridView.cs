@@ -46,7 +46,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         private object _validatedValue;
         private DrawFocusRectStyle _focusRectStyle = DrawFocusRectStyle.CellFocus;
         private int _indicatorWidth = -1;
-        private ComboBox _hookedCombo;
         private Control _hookedEditor;
 
         public GridView()
@@ -192,6 +191,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             get
             {
+                if (IsComboEditorOpen)
+                {
+                    return ComboEditorText;
+                }
                 DataGridView grid = ShownGrid;
                 if (grid != null && grid.IsCurrentCellInEditMode && grid.CurrentCell != null)
                 {
@@ -204,6 +207,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             set
             {
+                if (IsComboEditorOpen)
+                {
+                    ComboEditorText = Convert.ToString(value, CultureInfo.CurrentCulture);
+                    return;
+                }
                 DataGridView grid = ShownGrid;
                 if (grid != null && grid.IsCurrentCellInEditMode && grid.EditingControl != null)
                 {
@@ -428,6 +436,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Saves the open cell editor's value (after ValidatingEditor); false when it was refused.</summary>
         public bool PostEditor()
         {
+            if (IsComboEditorOpen)
+            {
+                return CommitComboEditor(false);
+            }
             DataGridView grid = ShownGrid;
             if (grid == null || !grid.IsCurrentCellInEditMode)
             {
@@ -459,7 +471,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         public void ShowEditor()
         {
             DataGridView grid = ShownGrid;
-            if (grid != null && grid.CurrentCell != null && !grid.CurrentCell.ReadOnly)
+            GridColumn focused = FocusedColumn;
+            if (focused != null && focused.ColumnEdit is RepositoryItemComboBox && IsColumnEditable(focused))
+            {
+                OpenComboEditor();
+            }
+            else if (grid != null && grid.CurrentCell != null && !grid.CurrentCell.ReadOnly)
             {
                 grid.BeginEdit(true);
             }
@@ -599,10 +616,16 @@ namespace DevExpress.XtraGrid.Views.Grid
                 {
                     continue;
                 }
-                count++;
                 if (item.SummaryType == SummaryItemType.Sum || item.SummaryType == SummaryItemType.Average)
                 {
-                    sum += Convert.ToDecimal(value, CultureInfo.InvariantCulture);
+                    decimal number;
+                    if (!decimal.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Any, CultureInfo.InvariantCulture, out number))
+                    {
+                        // A value that is not a number (a text field) adds nothing.
+                        continue;
+                    }
+                    sum += number;
+                    count++;
                 }
                 else
                 {
@@ -1078,7 +1101,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void ApplyColumnLook(GridColumn column, DataGridViewColumn shown)
         {
             shown.HeaderText = column.Caption;
-            shown.ReadOnly = !IsColumnEditable(column) || IsCheckColumn(column);
+            shown.ReadOnly = !IsColumnEditable(column) || IsCheckColumn(column) || column.ColumnEdit is RepositoryItemComboBox;
             if (shown.AutoSizeMode != DataGridViewAutoSizeColumnMode.Fill && !OptionsView.ColumnAutoWidth && shown.Width != column.StoredWidth)
             {
                 shown.Width = Math.Max(column.StoredWidth, 5);
@@ -1110,27 +1133,16 @@ namespace DevExpress.XtraGrid.Views.Grid
         private DataGridViewColumn CreateShownColumn(GridColumn column)
         {
             DataGridViewColumn shown;
-            RepositoryItemComboBox combo = column.ColumnEdit as RepositoryItemComboBox;
             if (IsCheckColumn(column))
             {
                 shown = new DataGridViewCheckBoxColumn();
                 shown.ValueType = typeof(bool);
             }
-            else if (combo != null)
+            else if (column.ColumnEdit is RepositoryItemComboBox)
             {
-                DataGridViewComboBoxColumn comboColumn = new DataGridViewComboBoxColumn();
-                comboColumn.DisplayStyle = ShowButtonMode == ShowButtonModeEnum.ShowOnlyInEditor
-                    ? DataGridViewComboBoxDisplayStyle.Nothing : DataGridViewComboBoxDisplayStyle.DropDownButton;
-                foreach (object item in combo.Items)
-                {
-                    string text = Convert.ToString(item, CultureInfo.CurrentCulture);
-                    if (!comboColumn.Items.Contains(text))
-                    {
-                        comboColumn.Items.Add(text);
-                    }
-                }
-                comboColumn.ValueType = typeof(string);
-                shown = comboColumn;
+                // Shown as text; the drop-down editor is this view's own (GridView.ComboEditor.cs).
+                shown = new DataGridViewTextBoxColumn();
+                shown.ValueType = typeof(string);
             }
             else
             {
@@ -1154,6 +1166,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
+            CloseComboEditor();
             _syncing++;
             try
             {
@@ -1269,6 +1282,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void CancelEditor()
         {
+            CloseComboEditor();
             DataGridView grid = ShownGrid;
             if (grid != null && grid.IsCurrentCellInEditMode)
             {
@@ -1408,6 +1422,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return;
             }
+            if (IsComboEditorOpen)
+            {
+                CommitComboEditor(true);
+            }
             GridColumn column = grid.Columns[grid.CurrentCell.ColumnIndex].Tag as GridColumn;
             if (column != null)
             {
@@ -1435,6 +1453,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (column != null && IsCheckColumn(column) && IsColumnEditable(column))
             {
                 ToggleCheck(e.RowIndex, column);
+            }
+            else if (column != null && column.ColumnEdit is RepositoryItemComboBox && IsColumnEditable(column) && e.RowIndex == _focusedHandle)
+            {
+                OpenComboEditor();
             }
         }
 
@@ -1481,43 +1503,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 _hookedEditor.KeyPress -= OnEditorKeyPress;
             }
-            _hookedEditor = e.Control;
-            _hookedEditor.KeyPress += OnEditorKeyPress;
-            if (_hookedCombo != null)
+            _hookedEditor = e.Control ?? ShownGrid.EditingControl;
+            if (_hookedEditor != null)
             {
-                _hookedCombo.SelectedIndexChanged -= OnEditorComboChanged;
-                _hookedCombo = null;
-            }
-            ComboBox combo = e.Control as ComboBox;
-            if (combo != null)
-            {
-                _hookedCombo = combo;
-                combo.SelectedIndexChanged += OnEditorComboChanged;
+                _hookedEditor.KeyPress += OnEditorKeyPress;
             }
         }
 
         private void OnEditorKeyPress(object sender, KeyPressEventArgs e)
         {
             RaiseKeyPress(e);
-        }
-
-        private void OnEditorComboChanged(object sender, EventArgs e)
-        {
-            DataGridView grid = ShownGrid;
-            if (grid == null || grid.CurrentCell == null || !grid.IsCurrentCellInEditMode)
-            {
-                return;
-            }
-            GridColumn column = grid.Columns[grid.CurrentCell.ColumnIndex].Tag as GridColumn;
-            RepositoryItemComboBox item = column == null ? null : column.ColumnEdit as RepositoryItemComboBox;
-            if (item == null)
-            {
-                return;
-            }
-            grid.NotifyCurrentCellDirty(true);
-            item.RaiseSelectedIndexChanged(sender, e);
-            item.RaiseSelectedValueChanged(sender, e);
-            item.RaiseEditValueChanged(sender, e);
         }
 
         internal void HandleColumnHeaderClick(DataGridViewCellMouseEventArgs e)
@@ -1560,7 +1555,11 @@ namespace DevExpress.XtraGrid.Views.Grid
                 return false;
             }
             DataGridView grid = ShownGrid;
-            if (grid != null && grid.IsCurrentCellInEditMode && grid.EditingControl != null && IsEditorKey(keyData))
+            if (IsComboEditorOpen && HandleComboEditorKey(keyData))
+            {
+                return true;
+            }
+            if (grid != null && (grid.IsCurrentCellInEditMode && grid.EditingControl != null || IsComboEditorOpen) && IsEditorKey(keyData))
             {
                 // The open text editor keeps the keys it edits with.
                 return false;
@@ -1587,7 +1586,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return true;
             }
-            if (grid.IsCurrentCellInEditMode)
+            if (grid.IsCurrentCellInEditMode || IsComboEditorOpen)
             {
                 if (!PostEditor())
                 {
@@ -1602,9 +1601,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 MoveNextColumn(grid);
             }
-            else if (!grid.CurrentCell.ReadOnly)
+            else
             {
-                grid.BeginEdit(true);
+                ShowEditor();
             }
             return true;
         }

@@ -1,6 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.SimpleButton (commercial, not in the repo): a WinForms Button (so an
 // IButtonControl: DialogResult closes a modal dialog, CancelButton/AcceptButton work) whose Appearance
-// sets the fore colour, back colour and font it is drawn with.
+// sets the fore colour, back colour and font it is drawn with; its image sits left of the text.
 using System;
 using System.Windows.Forms;
 using DevExpress.LookAndFeel;
@@ -16,6 +16,9 @@ namespace DevExpress.XtraEditors
             Appearance.Changed += Appearance_Changed;
             LookAndFeel = new UserLookAndFeel(this);
             UseVisualStyleBackColor = true;
+            // The image sits left of the text, as DevExpress draws it.
+            ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            TextImageRelation = TextImageRelation.ImageBeforeText;
         }
 
         public AppearanceObject Appearance { get; private set; }

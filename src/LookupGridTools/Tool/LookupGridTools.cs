@@ -305,6 +305,7 @@ namespace LookupGridTools.Tool
 
         private void WareLoadOutCarton()
         {
+            DisplayData(ShopWorkType.WareLoadOutCarton, Torvoza.Fgs.Agent.Generic.GetTableData("WareLoadOutCarton"));
         }
 
 
@@ -372,63 +373,78 @@ namespace LookupGridTools.Tool
 
         private void AgentPurchase()
         {
+            DisplayData(ShopWorkType.AgentPurchase, Torvoza.Fgs.Agent.Generic.GetTableData("Purchase"));
         }
 
         private void AgentPuReceipt1()
         {
+            DisplayData(ShopWorkType.AgentPuReceipt, Torvoza.Fgs.Agent.Generic.GetTableData("PuReceipt"));
         }
 
         private void OtherStorage()
         {
+            DisplayData(ShopWorkType.OtherStorage, Torvoza.Fgs.Agent.Generic.GetTableData("OtherStorage"));
         }
 
         private void AgentShopTin1()
         {
+            DisplayData(ShopWorkType.AgentShopTin, Torvoza.Fgs.Agent.Generic.GetTableData("ShopTin"));
         }
 
 
         private void AgentRenotice1()
         {
+            DisplayData(ShopWorkType.AgentRenotice, Torvoza.Fgs.Agent.Generic.GetTableData("Renotice"));
         }
 
         private void AgentPurchasePuReturn()
         {
+            DisplayData(ShopWorkType.AgentPurchasePuReturn, Torvoza.Fgs.Agent.Generic.GetTableData("PuReturn"));
         }
 
         private void AgentDealeReturn2()
         {
+            DisplayData(ShopWorkType.AgentDealeReturn, Torvoza.Fgs.Agent.Generic.GetTableData("DealeReturn"));
         }
 
         private void AgentPuReNotice2()
         {
+            DisplayData(ShopWorkType.AgentPuReNoticePuReturn, Torvoza.Fgs.Agent.Generic.GetTableData("PuRenotice"));
         }
 
         private void GetSubscription()
         {
+            DisplayData(ShopWorkType.GetSubscription, Torvoza.Fgs.Agent.Generic.GetTableData("Subscription"));
         }
 
         private void GetSubscriptionCF()
         {
+            DisplayData(ShopWorkType.GetSubscriptionCF, Torvoza.Fgs.Agent.Generic.GetTableData("SubscriptionCF"));
         }
 
         private void GetShopMove()
         {
+            DisplayData(ShopWorkType.GetShopMove, Torvoza.Fgs.Agent.Generic.GetTableData("ShopMove"));
         }
 
         private void GetCarton()
         {
+            DisplayData(ShopWorkType.GetCarton, Torvoza.Fgs.Agent.Generic.GetTableData("Carton"));
         }
 
         private void GetSorting()
         {
+            DisplayData(ShopWorkType.GetSorting, Torvoza.Fgs.Agent.Generic.GetTableData("Sorting"));
         }
 
         private void GetApply()
         {
+            DisplayData(ShopWorkType.GetApply, Torvoza.Fgs.Agent.Generic.GetTableData("Apply"));
         }
 
         private void GetApplyOut()
         {
+            DisplayData(ShopWorkType.GetApplyOut, Torvoza.Fgs.Agent.Generic.GetTableData("ApplyOut"));
         }
 
         private void WarehouseSale()

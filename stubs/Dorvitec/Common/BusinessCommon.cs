@@ -1,10 +1,8 @@
 // Stand-in for the shell's BusinessCommon export helper (the ERP framework, not in the repo): asks
-// for a file name and writes the table to an .xls workbook through NPOI, column captions as headers.
+// for a file name and writes the table to an .xls workbook (Stubs.XlsFile), column captions as headers.
+using System.Collections.Generic;
 using System.Data;
-using System.IO;
 using System.Windows.Forms;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 
 namespace Dorvitec.Common
 {
@@ -26,26 +24,13 @@ namespace Dorvitec.Common
         /// <summary>Writes the table's rows under a header of its column captions.</summary>
         public static void WriteXls(DataTable table, string path)
         {
-            HSSFWorkbook book = new HSSFWorkbook();
-            ISheet sheet = book.CreateSheet(string.IsNullOrEmpty(table.TableName) ? "Sheet1" : table.TableName);
-            IRow header = sheet.CreateRow(0);
-            for (int c = 0; c < table.Columns.Count; c++)
-                header.CreateCell(c).SetCellValue(table.Columns[c].Caption);
-            for (int r = 0; r < table.Rows.Count; r++)
-            {
-                IRow row = sheet.CreateRow(r + 1);
-                for (int c = 0; c < table.Columns.Count; c++)
-                {
-                    object value = table.Rows[r][c];
-                    ICell cell = row.CreateCell(c);
-                    if (value is int || value is decimal || value is double || value is float || value is long || value is short)
-                        cell.SetCellValue(System.Convert.ToDouble(value));
-                    else
-                        cell.SetCellValue(Generic.GenericObject.ConvertToString(value));
-                }
-            }
-            using (FileStream stream = new FileStream(path, FileMode.Create, FileAccess.Write))
-                book.Write(stream);
+            List<string> headers = new List<string>();
+            foreach (DataColumn column in table.Columns)
+                headers.Add(column.Caption);
+            List<object[]> rows = new List<object[]>();
+            foreach (DataRow row in table.Rows)
+                rows.Add(row.ItemArray);
+            Stubs.XlsFile.Write(path, headers, rows);
         }
     }
 }

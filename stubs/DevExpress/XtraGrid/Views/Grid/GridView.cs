@@ -19,8 +19,6 @@ using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
 
 namespace DevExpress.XtraGrid.Views.Grid
 {
@@ -546,42 +544,18 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             PostEditor();
             List<GridColumn> columns = Columns.VisibleColumns;
-            HSSFWorkbook book = new HSSFWorkbook();
-            ISheet sheet = book.CreateSheet("Sheet1");
-            IRow header = sheet.CreateRow(0);
-            for (int c = 0; c < columns.Count; c++)
-            {
-                header.CreateCell(c).SetCellValue(columns[c].Caption);
-            }
+            List<object[]> rows = new List<object[]>();
             for (int r = 0; r < DataRowCount; r++)
             {
-                IRow line = sheet.CreateRow(r + 1);
+                object[] values = new object[columns.Count];
                 for (int c = 0; c < columns.Count; c++)
                 {
                     object value = GetRowCellValue(r, columns[c]);
-                    ICell cell = line.CreateCell(c);
-                    if (value == null || value is DBNull)
-                    {
-                        continue;
-                    }
-                    if (value is bool)
-                    {
-                        cell.SetCellValue((bool)value);
-                    }
-                    else if (IsNumber(value))
-                    {
-                        cell.SetCellValue(Convert.ToDouble(value, CultureInfo.InvariantCulture));
-                    }
-                    else
-                    {
-                        cell.SetCellValue(GetRowCellDisplayText(r, columns[c]));
-                    }
+                    values[c] = value == null || value is DBNull || value is bool || IsNumber(value) ? value : GetRowCellDisplayText(r, columns[c]);
                 }
+                rows.Add(values);
             }
-            using (FileStream stream = new FileStream(filePath, FileMode.Create, FileAccess.Write))
-            {
-                book.Write(stream);
-            }
+            Stubs.XlsFile.Write(filePath, columns.ConvertAll(c => c.Caption), rows);
         }
 
         #endregion

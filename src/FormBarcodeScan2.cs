@@ -253,7 +253,7 @@ namespace QuabeNia
             btnExportToExcel.Text = GetCaption("btnExportToExcel");
             btnSelectFile.Text = GetCaption("SelectFile");
             btnExchange.Visible = false;
-            btnExchange.ButtonName = GetCaption("Error");
+            btnExchange.ButtonName = "Error";
             btnExchange.Text = GetCaption(btnExchange.ButtonName);
 
             inputGoods1.txtBarcode.Select();
@@ -603,7 +603,7 @@ namespace QuabeNia
                     #endregion
 
                     btnExchange.Visible = true;
-                    btnExchange.ButtonName = GetCaption("Error");
+                    btnExchange.ButtonName = "Error";
                     btnExchange.Text = GetCaption(btnExchange.ButtonName);
    
                 }

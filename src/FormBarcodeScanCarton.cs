@@ -445,7 +445,7 @@ namespace QuabeNia
             this.btnExportToExcel.Text = GetCaption("btnExportToExcel");
             btnSelectFile.Text = GetCaption("SelectFile");
             btnExchange.Visible = false;
-            btnExchange.ButtonName = GetCaption("Error");
+            btnExchange.ButtonName = "Error";
             btnExchange.Text = GetCaption(btnExchange.ButtonName);
             this.inputGoods1.txtBarcode.Select();
 
@@ -612,7 +612,7 @@ namespace QuabeNia
         private void btnSelectFile_Click(object sender, EventArgs e)
         {
             // If the error list is showing, switch back to goods before importing.
-            if (btnExchange.ButtonName == "Error")
+            if (btnExchange.ButtonName == "Data")
             {
                 btnExchange_Click(null, null);
             }
@@ -880,7 +880,7 @@ namespace QuabeNia
                     Common.Utility.BestFitAllColumns(gvData);
 
                     btnExchange.Visible = true;
-                    btnExchange.ButtonName = GetCaption("Error");
+                    btnExchange.ButtonName = "Error";
                     btnExchange.Text = GetCaption(btnExchange.ButtonName);
                 }
             }

@@ -244,7 +244,7 @@ namespace QuabeNia
         {
             // Imports are loaded into the goods view, so the grid is switched back to it first if
             // the error view is showing.
-            if (btnExchange.ButtonName == "Error")
+            if (btnExchange.ButtonName == "Data")
             {
                 btnExchange_Click(null, null);
             }

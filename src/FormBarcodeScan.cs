@@ -222,7 +222,7 @@ namespace QuabeNia
             btnExportToExcel.Text = GetCaption("btnExportToExcel");
             btnSelectFile.Text = GetCaption("SelectFile");
             btnExchange.Visible = false;
-            btnExchange.ButtonName = GetCaption("Error");
+            btnExchange.ButtonName = "Error";
             btnExchange.Text = GetCaption(btnExchange.ButtonName);
             this.inputGoods1.txtBarcode.Select();
             // The price column shows only with the ShowDpPrice right and the NotShowDpPrice option
@@ -421,7 +421,7 @@ namespace QuabeNia
         {
             // The view is switched back to the goods table before loading, so imported rows show
             // where they are added.
-            if (btnExchange.ButtonName == "Error")
+            if (btnExchange.ButtonName == "Data")
             {
                 this.btnExchange_Click(null, null);
             }
@@ -797,7 +797,7 @@ namespace QuabeNia
 
                     gvData.BestFitColumns();
                     btnExchange.Visible = true;
-                    btnExchange.ButtonName = GetCaption("Error");
+                    btnExchange.ButtonName = "Error";
                     btnExchange.Text = GetCaption(btnExchange.ButtonName);
                 }
             }

@@ -56,6 +56,9 @@ namespace QuabeNia.Tests
         /// <summary>Picks the file in the next file dialog, as the user would: types its name and clicks Open (null: Cancel).</summary>
         internal static void PickFile(FileDialog dialog, string path)
         {
+            // Mono's dialog opens on its last folder, which an earlier test may have deleted.
+            if (path != null)
+                dialog.InitialDirectory = Path.GetDirectoryName(path);
             Timer timer = new Timer();
             timer.Interval = 100;
             timer.Tick += (s, e) =>

@@ -64,11 +64,6 @@ namespace DevExpress.XtraEditors
             set { EditValue = value; }
         }
 
-        public bool IsPopupOpen
-        {
-            get { return _popup != null && _popup.Visible; }
-        }
-
         protected override void OnEditValueChanged(EventArgs e)
         {
             int index = SelectedIndex;

@@ -133,16 +133,6 @@ namespace DevExpress.XtraEditors
             }
         }
 
-        /// <summary>The Value of the selected item, null when none.</summary>
-        public new object SelectedValue
-        {
-            get
-            {
-                ImageListBoxItem item = SelectedItem as ImageListBoxItem;
-                return item == null ? null : item.Value;
-            }
-        }
-
         protected override void OnDrawItem(DrawItemEventArgs e)
         {
             e.DrawBackground();

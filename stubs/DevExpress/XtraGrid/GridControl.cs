@@ -100,12 +100,6 @@ namespace DevExpress.XtraGrid
             get { return _mainView; }
         }
 
-        public BaseView FocusedView
-        {
-            get { return _mainView; }
-            set { }
-        }
-
         public ViewRepositoryCollection ViewCollection { get; private set; }
 
         public GridLevelTree LevelTree { get; private set; }
@@ -113,8 +107,6 @@ namespace DevExpress.XtraGrid
         public RepositoryItemCollection RepositoryItems { get; private set; }
 
         public GridControlNavigator EmbeddedNavigator { get; private set; }
-
-        public bool UseEmbeddedNavigator { get; set; }
 
         public bool UseDisabledStatePainter { get; set; } = true;
 
@@ -345,10 +337,6 @@ namespace DevExpress.XtraGrid
 
         public GridLevelNodeCollection Nodes { get; private set; }
 
-        public bool HasChildren
-        {
-            get { return Nodes.Count > 0; }
-        }
     }
 
     public partial class GridLevelTree : GridLevelNode

@@ -120,12 +120,6 @@ namespace DevExpress.XtraGrid.Columns
             }
         }
 
-        /// <summary>The position in the view's Columns.</summary>
-        public int AbsoluteIndex
-        {
-            get { return Collection == null ? -1 : Collection.IndexOf(this); }
-        }
-
         public int Width
         {
             get
@@ -160,12 +154,6 @@ namespace DevExpress.XtraGrid.Columns
 
         public GridColumnSummaryItem SummaryItem { get; private set; }
 
-        /// <summary>The footer text of this column's summary ("" when it has none).</summary>
-        public string SummaryText
-        {
-            get { return View == null ? "" : View.GetSummaryText(this); }
-        }
-
         public AppearanceObject AppearanceCell { get; private set; }
 
         public AppearanceObject AppearanceHeader { get; private set; }
@@ -187,12 +175,6 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         internal int SortIndex { get; set; } = -1;
-
-        /// <summary>The type of the bound field (typeof(object) when not bound).</summary>
-        public Type ColumnType
-        {
-            get { return View == null ? typeof(object) : View.GetFieldType(_fieldName); }
-        }
 
         /// <summary>Sizes the column to its header and cells.</summary>
         public void BestFit()
@@ -259,22 +241,6 @@ namespace DevExpress.XtraGrid.Columns
             return null;
         }
 
-        public GridColumn ColumnByName(string name)
-        {
-            if (string.IsNullOrEmpty(name))
-            {
-                return null;
-            }
-            foreach (GridColumn column in _columns)
-            {
-                if (column.Name == name)
-                {
-                    return column;
-                }
-            }
-            return null;
-        }
-
         /// <summary>Adds a shown column for the field.</summary>
         public GridColumn AddField(string fieldName)
         {
@@ -283,12 +249,6 @@ namespace DevExpress.XtraGrid.Columns
             Add(column);
             column.Visible = true;
             return column;
-        }
-
-        /// <summary>Adds a shown column for the field.</summary>
-        public GridColumn AddVisible(string fieldName)
-        {
-            return AddField(fieldName);
         }
 
         /// <summary>Adds the column (hidden unless its VisibleIndex is set afterwards).</summary>

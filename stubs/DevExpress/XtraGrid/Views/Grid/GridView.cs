@@ -230,11 +230,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return (rowHandle >= 0 && rowHandle < DataRowCount) || (rowHandle == GridControl.NewItemRowHandle && _pendingNewRow != null);
         }
 
-        public bool IsNewItemRow(int rowHandle)
-        {
-            return rowHandle == GridControl.NewItemRowHandle;
-        }
-
         /// <summary>The DataRow at the handle; null for an invalid handle.</summary>
         public DataRow GetDataRow(int rowHandle)
         {
@@ -278,24 +273,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
             int handle = IndexOfRow(_sourceList[dataSourceIndex].Row);
             return handle >= 0 ? handle : Invalid;
-        }
-
-        /// <summary>The index in the data source (DataSource's list) of the row at the handle; -1 when invalid.</summary>
-        public int GetDataSourceRowIndex(int rowHandle)
-        {
-            DataRow row = GetDataRow(rowHandle);
-            if (row == null || _sourceList == null)
-            {
-                return -1;
-            }
-            for (int i = 0; i < _sourceList.Count; i++)
-            {
-                if (_sourceList[i].Row == row)
-                {
-                    return i;
-                }
-            }
-            return -1;
         }
 
         public object GetRowCellValue(int rowHandle, string fieldName)
@@ -456,11 +433,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             return ok;
         }
 
-        public void CloseEditor()
-        {
-            PostEditor();
-        }
-
         public void HideEditor()
         {
             CancelEditor();
@@ -490,12 +462,6 @@ namespace DevExpress.XtraGrid.Views.Grid
                 row.EndEdit();
             }
             return ok;
-        }
-
-        /// <summary>Redraws the rows (after changes made outside the table's events).</summary>
-        public void RefreshData()
-        {
-            SyncAfterDataChange(null);
         }
 
         /// <summary>Replaces the columns with one shown column per field of the bound table.</summary>

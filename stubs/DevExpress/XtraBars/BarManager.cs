@@ -188,18 +188,11 @@ namespace DevExpress.XtraBars
         public bool BeginGroup { get; set; }
     }
 
-    public partial class LinksInfo : Collection<LinkPersistInfo>
+    public partial class LinksInfo : Stubs.RangeCollection<LinkPersistInfo>
     {
-        public void AddRange(LinkPersistInfo[] infos)
-        {
-            foreach (LinkPersistInfo info in infos)
-            {
-                Add(info);
-            }
-        }
     }
 
-    public partial class BarItems : Collection<BarItem>
+    public partial class BarItems : Stubs.RangeCollection<BarItem>
     {
         private readonly BarManager _manager;
 
@@ -208,13 +201,6 @@ namespace DevExpress.XtraBars
             _manager = manager;
         }
 
-        public void AddRange(BarItem[] items)
-        {
-            foreach (BarItem item in items)
-            {
-                Add(item);
-            }
-        }
 
         protected override void InsertItem(int index, BarItem item)
         {
@@ -273,7 +259,7 @@ namespace DevExpress.XtraBars
         public LinksInfo LinksPersistInfo { get; private set; }
     }
 
-    public partial class Bars : Collection<Bar>
+    public partial class Bars : Stubs.RangeCollection<Bar>
     {
         private readonly BarManager _manager;
 
@@ -282,13 +268,6 @@ namespace DevExpress.XtraBars
             _manager = manager;
         }
 
-        public void AddRange(Bar[] bars)
-        {
-            foreach (Bar bar in bars)
-            {
-                Add(bar);
-            }
-        }
 
         protected override void InsertItem(int index, Bar item)
         {

@@ -336,14 +336,13 @@ namespace DevExpress.XtraGrid
         public GridLevelNode Parent { get; internal set; }
 
         public GridLevelNodeCollection Nodes { get; private set; }
-
     }
 
     public partial class GridLevelTree : GridLevelNode
     {
     }
 
-    public partial class GridLevelNodeCollection : Collection<GridLevelNode>
+    public partial class GridLevelNodeCollection : Stubs.RangeCollection<GridLevelNode>
     {
         private readonly GridLevelNode _owner;
 
@@ -361,13 +360,6 @@ namespace DevExpress.XtraGrid
             return node;
         }
 
-        public void AddRange(GridLevelNode[] nodes)
-        {
-            foreach (GridLevelNode node in nodes)
-            {
-                Add(node);
-            }
-        }
 
         protected override void InsertItem(int index, GridLevelNode item)
         {

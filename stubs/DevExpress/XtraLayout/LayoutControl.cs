@@ -4,7 +4,6 @@
 // hides its control and gives its space to the others; a splitter shows only between two shown items.
 using System;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
@@ -165,7 +164,7 @@ namespace DevExpress.XtraLayout
     {
     }
 
-    public partial class LayoutItemCollection : Collection<BaseLayoutItem>
+    public partial class LayoutItemCollection : Stubs.RangeCollection<BaseLayoutItem>
     {
         private readonly LayoutControlGroup _owner;
 
@@ -174,13 +173,6 @@ namespace DevExpress.XtraLayout
             _owner = owner;
         }
 
-        public void AddRange(BaseLayoutItem[] items)
-        {
-            foreach (BaseLayoutItem item in items)
-            {
-                Add(item);
-            }
-        }
 
         protected override void InsertItem(int index, BaseLayoutItem item)
         {

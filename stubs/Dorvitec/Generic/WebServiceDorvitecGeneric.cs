@@ -133,15 +133,12 @@ namespace Dorvitec.Generic
                 SetReturn(-1, "店铺不存在");
                 return null;
             }
-            DataRow code = BarcodeRow(barcode);
-            DataRow goods = code == null ? null : GoodsRow(Str(code["Goods_No"]));
-            if (goods == null)
+            WsDorvitecGeneric.Goods2 goods2 = GetGoods2ByBarcode(barcode);
+            if (goods2 != null)
             {
-                SetReturn(0, "条码不存在");
-                return null;
+                goods2.UnitPrice = RetailPrice(shopID, GoodsRow(goods2.GoodsId));
             }
-            SetReturn(1, "");
-            return ToGoods2(code, goods, RetailPrice(shopID, goods));
+            return goods2;
         }
 
         /// <summary>The customer (shop); never null: an unknown id gives an empty record (ReturnID 0).</summary>

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress.XtraEditors.Controls (commercial, not in the repo): editor buttons, their
 // collection and the ButtonClick/ButtonPressed event arguments.
 using System;
-using System.Collections.ObjectModel;
 
 namespace DevExpress.XtraEditors.Controls
 {
@@ -106,18 +105,11 @@ namespace DevExpress.XtraEditors.Controls
         }
     }
 
-    public partial class EditorButtonCollection : Collection<EditorButton>
+    public partial class EditorButtonCollection : Stubs.RangeCollection<EditorButton>
     {
         /// <summary>Raised when buttons are added or removed.</summary>
         public event EventHandler CollectionChanged;
 
-        public void AddRange(EditorButton[] buttons)
-        {
-            foreach (EditorButton button in buttons)
-            {
-                Add(button);
-            }
-        }
 
         protected override void InsertItem(int index, EditorButton item)
         {

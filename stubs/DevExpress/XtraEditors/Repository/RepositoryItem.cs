@@ -3,7 +3,6 @@
 // settings and events only; the editor (or the grid) reads the settings and raises the events.
 using System;
 using System.ComponentModel;
-using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -278,14 +277,7 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>The repository items of a grid control.</summary>
-    public partial class RepositoryItemCollection : Collection<RepositoryItem>
+    public partial class RepositoryItemCollection : Stubs.RangeCollection<RepositoryItem>
     {
-        public void AddRange(RepositoryItem[] items)
-        {
-            foreach (RepositoryItem item in items)
-            {
-                Add(item);
-            }
-        }
     }
 }

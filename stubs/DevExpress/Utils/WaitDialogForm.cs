@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Utils.WaitDialogForm (commercial, not in the repo): a small top-most box that
-// appears as soon as it is created (non-modal), shows a Caption and a title, and goes away on Close.
+// appears as soon as it is created (non-modal), shows a Caption, and goes away on Close.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -12,34 +12,18 @@ namespace DevExpress.Utils
         private string _caption;
 
         public WaitDialogForm()
-            : this("Loading Data. Please Wait.", "")
-        {
-        }
-
-        public WaitDialogForm(string caption)
-            : this(caption, "")
-        {
-        }
-
-        public WaitDialogForm(string caption, string title)
-            : this(caption, title, new Size(260, 50))
-        {
-        }
-
-        public WaitDialogForm(string caption, string title, Size size)
         {
             FormBorderStyle = FormBorderStyle.FixedSingle;
             ControlBox = false;
             ShowInTaskbar = false;
             TopMost = true;
             StartPosition = FormStartPosition.CenterScreen;
-            ClientSize = size;
+            ClientSize = new Size(260, 50);
             _label = new Label();
             _label.Dock = DockStyle.Fill;
             _label.TextAlign = ContentAlignment.MiddleCenter;
             Controls.Add(_label);
-            Caption = caption;
-            Text = title ?? "";
+            Caption = "Loading Data. Please Wait.";
             Show();
             Refresh();
         }

@@ -241,16 +241,6 @@ namespace DevExpress.XtraGrid.Columns
             return null;
         }
 
-        /// <summary>Adds a shown column for the field.</summary>
-        public GridColumn AddField(string fieldName)
-        {
-            GridColumn column = new GridColumn();
-            column.FieldName = fieldName;
-            Add(column);
-            column.Visible = true;
-            return column;
-        }
-
         /// <summary>Adds the column (hidden unless its VisibleIndex is set afterwards).</summary>
         public int Add(GridColumn column)
         {

@@ -330,16 +330,6 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        public void SetFocusedRowCellValue(string fieldName, object value)
-        {
-            SetRowCellValue(_focusedHandle, fieldName, value);
-        }
-
-        public void SetFocusedRowCellValue(GridColumn column, object value)
-        {
-            SetRowCellValue(_focusedHandle, column, value);
-        }
-
         /// <summary>The first handle from startRowHandle on whose cell in the column equals the value; InvalidRowHandle when none.</summary>
         public int LocateByValue(int startRowHandle, GridColumn column, object value)
         {

@@ -394,6 +394,10 @@ namespace QuabeNia
             {
                 this.gvData.Columns["Money"].SummaryItem.FieldName = "Money";
                 this.gvData.Columns["Money"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
+                // Rebuilt columns are all visible: the price rule of the Load is applied again.
+                gvData.Columns["UnitPrice"].Visible = BillIsShowDpPrice(_GlobalDorvitec);
+                this.gvData.Columns["Money"].Visible = gvData.Columns["UnitPrice"].Visible;
+                this.BillInvisiablePriceFeild(this.gvData);
             }
 
             // 处理条形码数量编辑操作的问题

@@ -388,6 +388,10 @@ namespace QuabeNia
 
                 //Barcode Column
                 gvData.Columns["Barcode"].Visible = false;
+                // Rebuilt columns are all visible: the price rule of the Load is applied again.
+                gvData.Columns["UnitPrice"].Visible = BillIsShowDpPrice(_GlobalDorvitec);
+                gvData.Columns["Money"].Visible = gvData.Columns["UnitPrice"].Visible;
+                BillInvisiablePriceFeild(gvData);
             }
             
             gvData.BestFitColumns();

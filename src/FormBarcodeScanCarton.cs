@@ -600,6 +600,10 @@ namespace QuabeNia
             {
                 gvData.Columns["Money"].SummaryItem.FieldName = "Money";
                 gvData.Columns["Money"].SummaryItem.SummaryType = DevExpress.Data.SummaryItemType.Sum;
+                // Rebuilt columns are all visible: the price rule of the Load is applied again.
+                gvData.Columns["UnitPrice"].Visible = BillIsShowDpPrice(_GlobalDorvitec);
+                gvData.Columns["Money"].Visible = gvData.Columns["UnitPrice"].Visible;
+                BillInvisiablePriceFeild(gvData);
             }
             gvData.BestFitColumns();
         }

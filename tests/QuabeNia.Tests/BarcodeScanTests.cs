@@ -227,15 +227,17 @@ namespace QuabeNia.Tests
             Ui.Run(() =>
             {
                 FormBarcodeScan form = Form("S01", true);
-                bool price = !shown, money = !shown;
+                bool[] visible = null;
                 Ui.ShowDialog(form, () =>
                 {
                     GridView view = Ui.Field<GridView>(form, "gvData");
-                    price = view.Columns["UnitPrice"].Visible;
-                    money = view.Columns["Money"].Visible;
+                    bool price = view.Columns["UnitPrice"].Visible, money = view.Columns["Money"].Visible;
+                    // Exchange to the error view and back rebuilds the columns.
+                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
+                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
+                    visible = new[] { price, money, view.Columns["UnitPrice"].Visible, view.Columns["Money"].Visible };
                 });
-                Assert.Equal(shown, price);
-                Assert.Equal(shown, money);
+                Assert.Equal(new[] { shown, shown, shown, shown }, visible);
             }, user);
         }
     }

@@ -145,6 +145,25 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void PriceColumnsStayHiddenFromAUserWithoutTheRightAfterAnExchange()
+        {
+            Ui.Run(() =>
+            {
+                FormBarcodeScanCarton form = Form();
+                GridView view = Ui.Field<GridView>(form, "gvData");
+                bool[] visible = null;
+                Ui.ShowDialog(form, () =>
+                {
+                    bool price = view.Columns["UnitPrice"].Visible, money = view.Columns["Money"].Visible;
+                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
+                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
+                    visible = new[] { price, money, view.Columns["UnitPrice"].Visible, view.Columns["Money"].Visible };
+                });
+                Assert.Equal(new[] { false, false, false, false }, visible);
+            }, "clerk");
+        }
+
+        [Fact]
         public void AnImportedFileCarriesTheCartonNumbersAndKeepsOtherBillsRows()
         {
             string dir = Path.Combine(Path.GetTempPath(), "carton-import-" + Guid.NewGuid().ToString("N"));

@@ -162,12 +162,28 @@ namespace Host
 
         public static void UserLookup()
         {
+            BvipLookup("UserLookup", "Right", "UserNo");
+        }
+
+        public static void GroupLookup()
+        {
+            BvipLookup("GroupLookup", "GroupRight", "GroupID");
+        }
+
+        public static void ChannelGroupLookup()
+        {
+            BvipLookup("ChannelGroupLookup", "ChannelGroup", "GroupID");
+        }
+
+        /// <summary>The Bvip lookup panel of one kind; the Delete button names that kind's key field.</summary>
+        private static void BvipLookup(string title, string workType, string keyField)
+        {
             ExampleWorkArea area = new ExampleWorkArea();
             BvipLookupGridTools panel = new BvipLookupGridTools(area, "SRight");
-            panel.WorkType = "Right";
+            panel.WorkType = workType;
             panel.Dock = DockStyle.Left;
             panel.Width = 420;
-            ShowArea("UserLookup", area, null, panel, DeleteButton(area, "UserNo"));
+            ShowArea(title, area, null, panel, DeleteButton(area, keyField));
         }
     }
 }

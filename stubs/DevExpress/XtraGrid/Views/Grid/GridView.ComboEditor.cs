@@ -159,12 +159,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Keys of the open editor: Escape cancels; Up / Down (list closed) save and move the focus, after KeyDown.</summary>
+        /// <summary>True for Up and Down while the editor's list is open: the list keeps them to move its selection.</summary>
+        private bool IsComboListKey(Keys keyData)
+        {
+            return IsComboEditorOpen && _comboEditor.DroppedDown && (keyData == Keys.Up || keyData == Keys.Down);
+        }
+
+        /// <summary>Keys of the open editor: Escape cancels; F4 / Alt+Down open or close the list, Enter takes its item and closes it; Up / Down (list closed) save and move the focus, after KeyDown.</summary>
         private bool HandleComboEditorKey(Keys keyData)
         {
             if (keyData == Keys.Escape)
             {
                 CloseComboEditor();
+                return true;
+            }
+            if (keyData == Keys.F4 || keyData == (Keys.Alt | Keys.Down) || keyData == Keys.Enter && _comboEditor.DroppedDown)
+            {
+                _comboEditor.DroppedDown = !_comboEditor.DroppedDown;
                 return true;
             }
             if ((keyData == Keys.Up || keyData == Keys.Down) && !_comboEditor.DroppedDown)

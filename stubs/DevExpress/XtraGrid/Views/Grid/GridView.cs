@@ -1489,9 +1489,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 return true;
             }
-            if (grid != null && (grid.IsCurrentCellInEditMode && grid.EditingControl != null || IsComboEditorOpen) && IsEditorKey(keyData))
+            if (grid != null && (grid.IsCurrentCellInEditMode && grid.EditingControl != null || IsComboEditorOpen) && IsEditorKey(keyData) || IsComboListKey(keyData))
             {
-                // The open text editor keeps the keys it edits with.
+                // The open text editor keeps the keys it edits with, an open drop-down list those it picks with.
                 return false;
             }
             KeyEventArgs e = new KeyEventArgs(keyData);

@@ -226,19 +226,23 @@ namespace QuabeNia.Tests
         {
             Ui.Run(() =>
             {
-                FormBarcodeScan form = Form("S01", true);
-                bool[] visible = null;
-                Ui.ShowDialog(form, () =>
-                {
-                    GridView view = Ui.Field<GridView>(form, "gvData");
-                    bool price = view.Columns["UnitPrice"].Visible, money = view.Columns["Money"].Visible;
-                    // Exchange to the error view and back rebuilds the columns.
-                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
-                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
-                    visible = new[] { price, money, view.Columns["UnitPrice"].Visible, view.Columns["Money"].Visible };
-                });
-                Assert.Equal(new[] { shown, shown, shown, shown }, visible);
+                Assert.Equal(new[] { shown, shown, shown, shown }, PriceColumnsShownBeforeAndAfterExchange(Form("S01", true)));
             }, user);
+        }
+
+        /// <summary>Whether UnitPrice and Money show once the scan dialog shows, then after Exchange to the error view and back (which rebuilds the columns).</summary>
+        internal static bool[] PriceColumnsShownBeforeAndAfterExchange(Form form)
+        {
+            GridView view = Ui.Field<GridView>(form, "gvData");
+            bool[] visible = null;
+            Ui.ShowDialog(form, () =>
+            {
+                bool price = view.Columns["UnitPrice"].Visible, money = view.Columns["Money"].Visible;
+                Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
+                Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
+                visible = new[] { price, money, view.Columns["UnitPrice"].Visible, view.Columns["Money"].Visible };
+            });
+            return visible;
         }
     }
 }

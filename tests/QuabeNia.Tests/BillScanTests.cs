@@ -163,17 +163,7 @@ namespace QuabeNia.Tests
             Ui.Run(() =>
             {
                 FormBarcodeScan2 form = Form(Bill(), Bill(TeeRed));
-                GridView view = Ui.Field<GridView>(form, "gvData");
-                bool[] visible = null;
-                Ui.ShowDialog(form, () =>
-                {
-                    bool price = view.Columns["UnitPrice"].Visible, money = view.Columns["Money"].Visible;
-                    // Exchange to the error view and back rebuilds the columns.
-                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
-                    Ui.Call(form, "btnExchange_Click", null, EventArgs.Empty);
-                    visible = new[] { price, money, view.Columns["UnitPrice"].Visible, view.Columns["Money"].Visible };
-                });
-                Assert.Equal(new[] { false, false, false, false }, visible);
+                Assert.Equal(new[] { false, false, false, false }, BarcodeScanTests.PriceColumnsShownBeforeAndAfterExchange(form));
             }, "clerk");
         }
 

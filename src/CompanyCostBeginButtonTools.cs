@@ -263,9 +263,8 @@ namespace QuabeNia
                                 return;
 
                             case "Modify":
-                                // This reads rightAdd without a null check, so a module whose
-                                // rights lookup returned null fails here.
-                                base.Controls[i - 1].Enabled = vale && this.rightAdd.Modify;
+                                // As in GenerateShopButton, Modify stays disabled while offline.
+                                base.Controls[i - 1].Enabled = vale && (this.rightAdd != null) && this.rightAdd.Modify && !GenericObject.IsOffline;
                                 return;
 
                             case "Save":
@@ -273,7 +272,7 @@ namespace QuabeNia
                                 return;
 
                             case "Cancel":
-                                base.Controls[i - 1].Enabled = vale && this.rightAdd.Post;
+                                base.Controls[i - 1].Enabled = vale && (this.rightAdd != null) && this.rightAdd.Post;
                                 return;
                         }
                         // Names not handled above, Close among them, take the requested value

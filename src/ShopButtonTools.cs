@@ -470,15 +470,15 @@ namespace QuabeNia {
 							}
                             else if (name == "Modify")
                             {
-                                this.Controls[i - 1].Enabled = vale && rightAdd.Modify;
+                                this.Controls[i - 1].Enabled = vale && rightAdd != null && rightAdd.Modify;
                             }
                             else if (name == "Delete")
                             {
-                                Controls[i - 1].Enabled = vale && rightAdd.DeleteRec;
+                                Controls[i - 1].Enabled = vale && rightAdd != null && rightAdd.DeleteRec;
                             }
                             else if (name == "Post")
                             {
-                                Controls[i - 1].Enabled = vale && rightAdd.Post;
+                                Controls[i - 1].Enabled = vale && rightAdd != null && rightAdd.Post;
                             }
                             else
                             {

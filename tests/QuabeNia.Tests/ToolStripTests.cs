@@ -218,6 +218,49 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void UnlistedModuleKeepsModifyDeleteAndPostDisabledWhenTheCallerEnablesThem()
+        {
+            Ui.Run(() =>
+            {
+                TestArea shopArea = new TestArea(), costArea = new TestArea();
+                ShopButtonTools shop = new ShopButtonTools(shopArea, "NoSuchModule");
+                CompanyCostBeginButtonTools cost = new CompanyCostBeginButtonTools(costArea, "NoSuchModule");
+                string shopNormal = null, costEmpty = null;
+                shopArea.Show(shop, () =>
+                {
+                    shop.SetButtons("NormalState");
+                    foreach (string name in new[] { "Modify", "Delete", "Post" })
+                        shop.SetShopButtonEnable(name, true);
+                    shopNormal = Buttons(shop);
+                });
+                costArea.Show(cost, () => costEmpty = Buttons(cost));
+                Assert.StartsWith("-Add -Modify -Delete -Post ", shopNormal);
+                Assert.Equal("-Modify -Save -Cancel Close", costEmpty);
+            });
+        }
+
+        [Fact]
+        public void CostBeginKeepsModifyDisabledWhileOffline()
+        {
+            Ui.Run(() =>
+            {
+                TestArea area = new TestArea();
+                CompanyCostBeginButtonTools strip = new CompanyCostBeginButtonTools(area, "CompanyCostBegin");
+                string empty = null;
+                GenericObject.IsOffline = true;
+                try
+                {
+                    area.Show(strip, () => empty = Buttons(strip));
+                }
+                finally
+                {
+                    GenericObject.IsOffline = false;
+                }
+                Assert.Equal("-Modify -Save -Cancel Close", empty);
+            });
+        }
+
+        [Fact]
         public void DeleteRaisesTheAreasDeleteEventWithTheBillItNamed()
         {
             Ui.Run(() =>

@@ -550,12 +550,15 @@ namespace QuabeNia
             button.Text = this.GetCaption(name);
             // Icons are looked up by button name. Names without a resource get text only.
             System.Resources.ResourceManager rm = new System.Resources.ResourceManager(typeof(QuabeNia.Properties.Resources));
-            if (rm.GetObject(name) != null)
+            Bitmap bm = (Bitmap)rm.GetObject(name);
+            if (bm != null)
             {
-                Bitmap bm = (Bitmap)rm.GetObject(name);
                 // Icons are scaled to 20×20 to fit the 40 px high button.
                 Image img = bm.GetThumbnailImage(20, 20, null, IntPtr.Zero);
+                bm.Dispose();
                 button.Image = img;
+                // Disposing a button leaves its image alone, so the thumbnail goes with it here.
+                button.Disposed += delegate { img.Dispose(); };
             }
 
 

@@ -181,12 +181,15 @@ namespace QuabeNia
             // The icon is looked up by button name, so a name with no matching resource gives a
             // button with text and no image.
             ResourceManager resourceManager = new ResourceManager(typeof(QuabeNia.Properties.Resources));
-            if (resourceManager.GetObject(name) != null)
+            Bitmap icon = (Bitmap) resourceManager.GetObject(name);
+            if (icon != null)
             {
-                Bitmap icon = (Bitmap) resourceManager.GetObject(name);
                 // Icons are shrunk to 20x20 to fit the 40-pixel-high button.
                 Image im = icon.GetThumbnailImage(20, 20, null, IntPtr.Zero);
+                icon.Dispose();
                 btn.Image = im;
+                // Disposing a button leaves its image alone, so the thumbnail goes with it here.
+                btn.Disposed += delegate { im.Dispose(); };
             }
             btn.Click += new EventHandler(this.Button_Click);
             base.Controls.Add(btn);

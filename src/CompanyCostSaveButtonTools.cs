@@ -181,11 +181,14 @@ namespace QuabeNia
             btn.ButtonName = name;
             btn.Text = base.GetCaption(name);
             ResourceManager resourceManager = new ResourceManager(typeof(QuabeNia.Properties.Resources));
-            if (resourceManager.GetObject(name) != null)
+            Bitmap icon = (Bitmap) resourceManager.GetObject(name);
+            if (icon != null)
             {
-                Bitmap icon = (Bitmap) resourceManager.GetObject(name);
                 Image im = icon.GetThumbnailImage(20, 20, null, IntPtr.Zero);
+                icon.Dispose();
                 btn.Image = im;
+                // Disposing a button leaves its image alone, so the thumbnail goes with it here.
+                btn.Disposed += delegate { im.Dispose(); };
             }
             btn.Click += new EventHandler(this.Button_Click);
             base.Controls.Add(btn);

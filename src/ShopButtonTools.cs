@@ -697,12 +697,15 @@ namespace QuabeNia {
 
             // The icon is the resource named like the button, scaled to 20x20. Names without a
             // resource get no image.
-            if (rm.GetObject(name) != null)
+            Bitmap myBitmao = (Bitmap)rm.GetObject(name);
+            if (myBitmao != null)
             {
-                Bitmap myBitmao = (Bitmap)rm.GetObject(name);
                 Image myimage = myBitmao.GetThumbnailImage(20, 20, null, new IntPtr());
+                myBitmao.Dispose();
 
                 buttonDorvitec.Image = myimage;
+                // Disposing a button leaves its image alone, so the thumbnail goes with it here.
+                buttonDorvitec.Disposed += delegate { myimage.Dispose(); };
             }
 
 			buttonDorvitec.Click += new EventHandler(Button_Click);
@@ -718,10 +721,10 @@ namespace QuabeNia {
         private void ClearShopButtons()
         {
 			// Disposing a child removes it from Controls, so the loop runs backward. Every child
-			// is disposed, not only the ButtonDorvitec instances.
+			// but the bar manager's dock controls is disposed, not only the ButtonDorvitec instances.
 			for (int i = this.Controls.Count ; i > 0 ; i--)
 			{
-				this.Controls[i-1].Dispose();
+				if (!(this.Controls[i-1] is DevExpress.XtraBars.BarDockControl)) this.Controls[i-1].Dispose();
 			}
 
 			// Hidden on every rebuild; only generating BillMessage shows it again.

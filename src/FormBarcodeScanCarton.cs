@@ -720,6 +720,7 @@ namespace QuabeNia
                         // field.
                         line = line.Replace("\"", "");
                         line = line.Replace("“", "");
+                        line = line.Replace("”", "");
                         if (string.IsNullOrEmpty(line))
                         {
                             continue;
@@ -759,7 +760,7 @@ namespace QuabeNia
 
                     // When the file has no number column, every row is stamped with the current
                     // bill number. That makes all rows count as belonging to this bill, and the
-                    // leftover file then gets no rows.
+                    // leftover file then gets only the rows the lookup rejects.
                     bool isContainNumCol = true;
                     //原来的条码文件过来的没有编号列，不包含编号的情况下 手工加个编号列，赋值为分拣单号，以保证后面判断的正确
                     if (!dsFile.Tables[0].Columns.Contains("编号"))
@@ -774,9 +775,10 @@ namespace QuabeNia
                     // Always true here, because the column is added above when absent. The file is
                     // split in two: matching rows stay in dsFile for import, and the other rows
                     // are kept in dsOther.
+                    DataSet dsOther = null;
                     if (dsFile.Tables[0].Columns.Contains("编号"))
                     {
-                        DataSet dsOther = dsFile.Copy();
+                        dsOther = dsFile.Copy();
                         if (isContainNumCol)
                         {
                             // Walk backwards so that removing rows does not skip the next one.
@@ -803,9 +805,6 @@ namespace QuabeNia
                         {
                             dsOther.Tables[0].Columns.Remove("编号");
                         }
-                        // Overwrites the source file with only the rows for other bills. The .txt
-                        // backup copy made above is the only full record of the original.
-                        DatasetToTxtFile(dsOther, fileDialog.FileName);
                     }
 
 
@@ -818,6 +817,8 @@ namespace QuabeNia
                             drRow["数量"] = 1;
                         }
                     }
+                    // This bill's rows as the file has them, for writing back the rejected ones.
+                    DataTable dtFileRows = dsFile.Tables[0].Copy();
                     foreach (DataRow drRow in dsFile.Tables[0].Rows)
                     {
                         // Barcodes are normalised the same way as typed scans before the server
@@ -877,6 +878,17 @@ namespace QuabeNia
                         //移除错误数据
                         _DtGoodsTable.Rows.Remove(drRow);
                     }
+                    // Only now is the source file rewritten: it keeps the other bills' rows and the
+                    // rows of this bill the lookup rejected (one result row per file row), so a
+                    // failed import leaves the file whole.
+                    for (int index = 0; index < rdsGoods.Tables[0].Rows.Count; index++)
+                    {
+                        if (GenericObject.ConvertToInt(rdsGoods.Tables[0].Rows[index]["Status"]) < 0)
+                        {
+                            dsOther.Tables[0].ImportRow(dtFileRows.Rows[index]);
+                        }
+                    }
+                    DatasetToTxtFile(dsOther, fileDialog.FileName);
 
                     gcData.DataSource = _DtGoodsTable;
                     gcData.RefreshDataSource();
@@ -923,6 +935,7 @@ namespace QuabeNia
         /// </summary>
         private DataSet GetDatasetFromTxtFile(string fullFileName)
         {
+            OdbcConnection exelConn = null;
             try
             {
                 if (!File.Exists(fullFileName))
@@ -936,7 +949,7 @@ namespace QuabeNia
                 DataSet ds = null;
                 string exelConnstr = "Driver={Microsoft Text Driver (*.txt; *.csv)};Dbq=" + path + ";Extensions=asc,csv,tab,txt;Persist Security Info=False";
 
-                OdbcConnection exelConn = new OdbcConnection(exelConnstr.Trim());
+                exelConn = new OdbcConnection(exelConnstr.Trim());
                 exelConn.Open();
                 string sql = "select * from [" + fileName.Replace("]", "]]") + "]";
                 OdbcDataAdapter exelAdapter = new OdbcDataAdapter(sql, exelConn);
@@ -947,6 +960,10 @@ namespace QuabeNia
             }
             catch (Exception ex)
             {
+                if (exelConn != null)
+                {
+                    exelConn.Close();
+                }
                 MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
@@ -1032,6 +1049,8 @@ namespace QuabeNia
                     stockQuantity = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, goods.ColorId, goods.GoodsLong, fieldName);
                 }
 
+                // The rows already packed of this cell, in any carton, draw on the same stock.
+                quantity += GenericObject.ConvertToInt(_DtGoodsTable.Compute("sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize)));
                 // Equal stock passes. On failure the available quantity is appended to the
                 // message.
                 if (quantity > stockQuantity)
@@ -1071,6 +1090,7 @@ namespace QuabeNia
                 {
                     stockQuantity = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, colors[0], inputGoods1.cboLong.Text, fieldName);
                 }
+                quantity += GenericObject.ConvertToInt(_DtGoodsTable.Compute("sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, colors[0], inputGoods1.cboLong.Text, inputGoods1.cboSize.Text)));
                 if (quantity > stockQuantity)
                 {
                     isCheck = false;
@@ -1216,6 +1236,10 @@ namespace QuabeNia
             // Colour text comes as "id：name" with a full-width colon. Text with no colon gives
             // only the id and an empty name.
             string[] colors = this.inputGoods1.cboColor.Text.Split(new char[] { '：' });
+            if (!CheckDifferent(counts, goodsInfo.GoodsId, colors[0], this.inputGoods1.cboLong.Text, this.inputGoods1.cboSize.Text))
+            {
+                return false;
+            }
             string filterStr = "GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}' and CartonID = '{4}' ";
             filterStr = string.Format(filterStr, goodsInfo.GoodsId, colors[0], this.inputGoods1.cboLong.Text, this.inputGoods1.cboSize.Text, txtCarton.Text.Trim());
             DataRow[] drs = _DtGoodsTable.Select(filterStr);

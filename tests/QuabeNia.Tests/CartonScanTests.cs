@@ -53,6 +53,19 @@ namespace QuabeNia.Tests
             Ui.Call(form, "txtBarcode_KeyUp", input.txtBarcode, new KeyEventArgs(Keys.Return));
         }
 
+        /// <summary>Enters G1001 red, length 0, in the size by goods number, as the entry control's OK does.</summary>
+        private static void EnterGoods(FormBarcodeScanCarton form, string carton, string size, int counts)
+        {
+            Ui.Field<TextEdit>(form, "txtCarton").Text = carton;
+            Ui.Field<TextEdit>(form, "txtCount").Text = counts.ToString();
+            InputGoods input = Ui.Field<InputGoods>(form, "inputGoods1");
+            input.txtGoodsID.Text = "G1001";
+            input.cboColor.Text = "01：红";
+            input.cboLong.Text = "0";
+            input.cboSize.Text = size;
+            Ui.Call(form, "inputGoods1_BtnOkGoodsClick", null, EventArgs.Empty);
+        }
+
         /// <summary>Picks the file in the next file dialog, as the user would: types its name and clicks Open (null: Cancel).</summary>
         internal static void PickFile(FileDialog dialog, string path)
         {
@@ -115,6 +128,45 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void GoodsNumberEntryMayNotPassTheDispatchNoticeEither()
+        {
+            Ui.Run(() =>
+            {
+                // Of the 3 M noticed, 2 are packed by barcode: one more by goods number fits, two do not.
+                FormBarcodeScanCarton form = Form(Bill(2, 3), Bill());
+                Ui.ShowDialog(form, () =>
+                {
+                    Scan(form, "1", "G100101M", 2);
+                    EnterGoods(form, "2", "M", 2);
+                    EnterGoods(form, "2", "M", 1);
+                });
+                Assert.Equal(new[] { "装箱单数量不能超过调出通知单数量" }, Ui.Messages);
+                Assert.Equal(new[] { "1:2", "2:1" }, form.SamplingData.Rows.Cast<DataRow>().Select(r => r["CartonID"] + ":" + r["Counts"]));
+            });
+        }
+
+        [Fact]
+        public void TheStockCheckCountsWhatIsPackedAlready()
+        {
+            Ui.Run(() =>
+            {
+                // S01 holds 5 of G1001 red M: after 3 in carton 1, neither 3 more by goods number nor by barcode fit.
+                FormBarcodeScanCarton form = Form();
+                form.ShopID = "S01";
+                form.IsCheckStock = true;
+                Ui.ShowDialog(form, () =>
+                {
+                    Scan(form, "1", "G100101M", 3);
+                    EnterGoods(form, "2", "M", 3);
+                    Scan(form, "2", "G100101M", 3);
+                    Scan(form, "2", "G100101M", 2);
+                });
+                Assert.Equal(new[] { "库存不足，当前库存：5", "库存不足，当前库存：5" }, Ui.Messages);
+                Assert.Equal(new[] { "1:3", "2:2" }, form.SamplingData.Rows.Cast<DataRow>().Select(r => r["CartonID"] + ":" + r["Counts"]));
+            });
+        }
+
+        [Fact]
         public void TheCurrentBillCountsAgainstTheAllocationBill()
         {
             Ui.Run(() =>
@@ -154,7 +206,7 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
-        public void AnImportedFileCarriesTheCartonNumbersAndKeepsOtherBillsRows()
+        public void AnImportedFileCarriesTheCartonNumbersAndLeavesOtherBillsAndRejectedRowsInTheFile()
         {
             string dir = Path.Combine(Path.GetTempPath(), "carton-import-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -190,8 +242,9 @@ namespace QuabeNia.Tests
                     DataRow error = errors.Rows.Cast<DataRow>().Single();
                     Assert.Equal("NOSUCHCODE:条码不存在", error["Barcode"] + ":" + error["Message"]);
                 });
-                // The other bill's row stays in the file for its own import.
-                Assert.Equal(new[] { "编号,条形码,数量,箱号", "\"DC-OTHER\",\"G100101S\",\"5\",\"1\"" }, File.ReadAllLines(file, System.Text.Encoding.Default));
+                // The other bill's row stays in the file for its own import, the rejected row for another try.
+                Assert.Equal(new[] { "编号,条形码,数量,箱号", "\"DC-OTHER\",\"G100101S\",\"5\",\"1\"", "\"" + BillNo + "\",\"NOSUCHCODE\",\"1\",\"8\"" },
+                    File.ReadAllLines(file, System.Text.Encoding.Default));
             }
             finally
             {

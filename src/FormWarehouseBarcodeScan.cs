@@ -478,10 +478,11 @@ namespace QuabeNia
         /// <summary>
         /// Used only for a 出货单 with a reference set supplied; every other work type passes. The
         /// allowed quantity comes from the reference set's size field for this goods, color and
-        /// length. The requested total is this scan plus the matching row already in the grid plus
-        /// the matching quantity in the current bill. Example: allowed 10, grid 4, bill 3, scan 5
-        /// gives 12 &gt; 10, so the scan is rejected. Goods missing from the reference set leave
-        /// the allowed quantity at 0, so any positive scan is rejected.
+        /// length. The requested total is this scan plus the matching rows already in the grid (one
+        /// per location when locations are on) plus the matching quantity in the current bill.
+        /// Example: allowed 10, grid 4, bill 3, scan 5 gives 12 &gt; 10, so the scan is rejected.
+        /// Goods missing from the reference set leave the allowed quantity at 0, so any positive
+        /// scan is rejected.
         /// </summary>
         private bool CheckDifferent(int barcodeQty, string goodsNo, string colorID, string goodsLong, string size)
         {
@@ -506,8 +507,7 @@ namespace QuabeNia
                 //检查当前单据
                 string filter = string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'",
                     goodsNo, colorID, goodsLong, size);
-                DataRow currentRow = GenericObject.GetDataRowByDataTableSelect(this._dsReadData.Tables["GoodsTable"], filter);
-                if (currentRow != null)
+                foreach (DataRow currentRow in this._dsReadData.Tables["GoodsTable"].Select(filter))
                 {
                     barcodeQty += GenericObject.ConvertToInt(currentRow["Counts"]);
                 }
@@ -698,9 +698,11 @@ namespace QuabeNia
                     this.Cursor = Cursors.WaitCursor;
                     while ((line = sr.ReadLine()) != null)
                     {
-                        // Straight quotes and the left curly quote are stripped before splitting.
+                        // Straight quotes and the left and right curly quotes are stripped before
+                        // splitting.
                         line = line.Replace("\"", "");
                         line = line.Replace("“", "");
+                        line = line.Replace("”", "");
 
 
 
@@ -756,10 +758,11 @@ namespace QuabeNia
                     }
 
                     // After the step above the ID column always exists, so this block always runs.
+                    System.Data.DataSet dsClone = null;
                     if (dsTxt.Tables[0].Columns.Contains("编号"))
                     {
                         //过滤数据
-                        System.Data.DataSet dsClone = dsTxt.Copy();
+                        dsClone = dsTxt.Copy();
                         // A file with an ID column can carry rows for several warehouses, so only
                         // rows whose ID matches this warehouse, ignoring case and surrounding
                         // spaces, are kept for import.
@@ -775,9 +778,9 @@ namespace QuabeNia
                             }
                         }
                         // The copy keeps the opposite set, the rows for other warehouses, and is
-                        // written back over the source file. Each import therefore removes its own
-                        // rows from the file. Example: 10 rows, 6 for this warehouse, imports 6
-                        // and leaves 4 in the file.
+                        // written back over the source file once the lookup has answered. Each
+                        // import therefore removes the rows it takes from the file. Example: 10
+                        // rows, 6 for this warehouse, imports 6 and leaves 4 in the file.
                         for (int i = dsClone.Tables[0].Rows.Count - 1; i >= 0; i--)
                         {
                             System.Data.DataRow rr = dsClone.Tables[0].Rows[i];
@@ -788,12 +791,11 @@ namespace QuabeNia
                         }
                         // Without an ID column every row was stamped with this warehouse, so the
                         // copy ends up empty and is written without the added ID column. Only the
-                        // header line remains in the file.
+                        // header line and the rows the lookup rejects remain in the file.
                         if (!hasIDColumn)
                         {
                             dsClone.Tables[0].Columns.Remove("编号");
                         }
-                        DatasetToTxtFile(dsClone, fileDialog.FileName);
                     }
 
 
@@ -806,12 +808,15 @@ namespace QuabeNia
                             rr["数量"] = 1;
                         }
                     }
+                    // This warehouse's rows as the file has them, for writing back the rejected ones.
+                    System.Data.DataTable txtRows = dsTxt.Tables[0].Copy();
                     foreach (DataRow rr in dsTxt.Tables[0].Rows)
                     {
                         rr["条形码"] = Utility.GetBarcodeByOption(GenericObject.ConvertToString(rr["条形码"]));
                     }
                     // The whole table is looked up in one call. A negative ReturnID aborts before
-                    // anything is merged, so the grid keeps its earlier rows.
+                    // anything is merged, so the grid keeps its earlier rows and the file all of its
+                    // rows.
                     System.Data.DataSet ds = _DorvitecGeneric.GetGoodsInfoByBarcodeEx(GlobalDorvitec.StaticUserID, this.CustomerID, this._WarehouseNo, dsTxt, false, false, false, true);
                     if (_DorvitecGeneric.ReturnID < 0)
                     {
@@ -858,6 +863,16 @@ namespace QuabeNia
                         SetErrorMessage(GenericObject.ConvertToString(dirr["Barcode"]), GenericObject.ConvertToInt(dirr["Counts"]), stockMsg);
                         this._dsReadData.Tables["GoodsTable"].Rows.Remove(dirr);
                     }
+                    // The file is rewritten only now, keeping the rows of this warehouse that the
+                    // lookup rejected (one result row per file row) beside the other warehouses'.
+                    for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
+                    {
+                        if (GenericObject.ConvertToInt(ds.Tables[0].Rows[i]["Status"]) < 0)
+                        {
+                            dsClone.Tables[0].ImportRow(txtRows.Rows[i]);
+                        }
+                    }
+                    DatasetToTxtFile(dsClone, fileDialog.FileName);
 
                     SetGridCaptions();
 

@@ -119,6 +119,32 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void ScansInTwoLocationsCountTogetherAgainstTheAllocationBill()
+        {
+            Ui.Run(() =>
+            {
+                // 3 M allocated: 2 in A and 1 in B fit, a second 1 in B does not.
+                FormWarehouseBarcodeScan form = Form();
+                form.IsHasLocation = true;
+                form.ShopWorkType = ShopWorkType.出货单;
+                form.ShopWorkTypeRef = ShopWorkType.配货单;
+                form.DsDifferent = CartonScanTests.Bill(0, 3);
+                form.DsCurrentBill = CartonScanTests.Bill();
+                Ui.ShowDialog(form, () =>
+                {
+                    TextEdit location = Ui.Field<TextEdit>(form, "txtLocation");
+                    location.Text = "A";
+                    Scan(form, "G100101M", 2);
+                    location.Text = "B";
+                    Scan(form, "G100101M");
+                    Scan(form, "G100101M");
+                });
+                Assert.Equal(new[] { "出货单数量不能超过配货单数量" }, Ui.Messages);
+                Assert.Equal(new[] { "A:2", "B:1" }, Rows(form.SamplingData, "Location", "Counts"));
+            });
+        }
+
+        [Fact]
         public void AnImportedFileTakesThisWarehousesRows()
         {
             string dir = Path.Combine(Path.GetTempPath(), "warehouse-import-" + Guid.NewGuid().ToString("N"));
@@ -149,7 +175,8 @@ namespace QuabeNia.Tests
                     Assert.Equal(new[] { "G100101M:2:M" }, Rows(form.SamplingData, "Barcode", "Counts", "GoodsSize"));
                     Assert.Equal(new[] { "NOSUCHCODE:条码不存在" }, Rows(Ui.Field<DataSet>(form, "_dsReadData").Tables["ErrorTable"], "Barcode", "Message"));
                 });
-                Assert.Equal(new[] { "编号,条形码,数量", "\"W02\",\"G100101L\",\"1\"" }, File.ReadAllLines(file, System.Text.Encoding.Default));
+                // The other warehouse's row and the rejected row stay in the file.
+                Assert.Equal(new[] { "编号,条形码,数量", "\"W02\",\"G100101L\",\"1\"", "\"w01\",\"NOSUCHCODE\",\"1\"" }, File.ReadAllLines(file, System.Text.Encoding.Default));
             }
             finally
             {

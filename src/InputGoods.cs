@@ -180,6 +180,8 @@ namespace QuabeNia
         /// </summary>
         private void cboSize_Validating(object sender, CancelEventArgs e)
         {
+            if (txtGoodsID.Text.Trim() == "")
+                return;
             try
             {
                 // Exceptions during the size check are shown to the user instead of escaping the

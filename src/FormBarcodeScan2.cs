@@ -438,6 +438,8 @@ namespace QuabeNia
                     // The import always writes into GoodsTable, so the grid is switched to it
                     // first.
                     gcData.DataMember = "GoodsTable";
+                    btnExchange.ButtonName = "Error";
+                    btnExchange.Text = GetCaption(btnExchange.ButtonName);
                     gvData.PopulateColumns();
                     SetGridCaptions();
 
@@ -498,6 +500,7 @@ namespace QuabeNia
                         // Quotes are stripped before the empty-line check, so a line holding only
                         // quotes is skipped.
                         fileLine = fileLine.Replace("“", ""); //全角双引号
+                        fileLine = fileLine.Replace("”", "");
                         if (string.IsNullOrEmpty(fileLine)) continue;
                         lineContent = fileLine.Split(new char[] { ',', '，' });
                         drReadLine = dt.NewRow();
@@ -544,11 +547,11 @@ namespace QuabeNia
                         { drRow["编号"] = _ShopID; }
                         isExistsNoAndProcess = false;
                     }
+                    // The copy is taken before filtering. Rows for this shop stay in
+                    // dsNeedUpload, and rows for other shops are kept in dsOther.
+                    DataSet dsOther = dsNeedUpload.Copy();
                     if (dsNeedUpload.Tables[0].Columns.Contains("编号"))
                     {
-                        // The copy is taken before filtering. Rows for this shop stay in
-                        // dsNeedUpload, and rows for other shops are kept in dsOther.
-                        DataSet dsOther = dsNeedUpload.Copy();
                         if (isExistsNoAndProcess)
                         {
                             // The loop runs backwards because removing a row shifts the index of
@@ -572,9 +575,6 @@ namespace QuabeNia
                             // rewritten file keeps its own column layout.
                             dsOther.Tables[0].Columns.Remove("编号");
                         }
-                        // The collector file is overwritten with only the rows for other shops, so
-                        // rows for this shop are not imported twice.
-                        DatasetToTxtFile(dsOther, fileDialog.FileName);
                     }
                     if (!dsNeedUpload.Tables[0].Columns.Contains("数量"))
                     {
@@ -601,6 +601,10 @@ namespace QuabeNia
                             SetErrorMessage(barcode, counts, ReturnMessage);
                         }
                     }
+                    // The collector file is overwritten with only the rows for other shops, so
+                    // rows for this shop are not imported twice. This comes after the lookups, so
+                    // a failed import leaves the file whole.
+                    DatasetToTxtFile(dsOther, fileDialog.FileName);
 
                     gvData.BestFitColumns();
 
@@ -640,6 +644,7 @@ namespace QuabeNia
 
         private DataSet GetDatasetFromTxtFile(string fullFileName)
         {
+            OdbcConnection conn = null;
             try
             {
                 if (!File.Exists(fullFileName)) return null;
@@ -649,7 +654,7 @@ namespace QuabeNia
                 DataSet ds = null;
                 string strConnectString = @"Driver={Microsoft Text Driver (*.txt; *.csv)};Dbq=" + fileDirectory +
                     ";Extensions=asc,csv,tab,txt;Persist Security Info=False";
-                OdbcConnection conn = new OdbcConnection(strConnectString.Trim());
+                conn = new OdbcConnection(strConnectString.Trim());
                 conn.Open();
                 string strExcel = "select * from [" + fileName + "]";
                 OdbcDataAdapter myCommand = new OdbcDataAdapter(strExcel, conn);
@@ -661,6 +666,7 @@ namespace QuabeNia
             }
             catch (Exception ex)
             {
+                if (conn != null) conn.Close();
                 MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
@@ -733,6 +739,8 @@ namespace QuabeNia
                 {
                     stock = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, goods.ColorId, goods.GoodsLong, size);//WebService
                 }
+                // The grid's total of this cell counts with the new quantity.
+                quantity += GenericObject.ConvertToInt(_dsReadData.Tables["GoodsTable"].Compute("Sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize)));
 
                 if (quantity > stock)
                 {
@@ -776,6 +784,7 @@ namespace QuabeNia
                 {
                     stock = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, color[0], inputGoods1.cboLong.Text, size);//WebService
                 }
+                quantity += GenericObject.ConvertToInt(_dsReadData.Tables["GoodsTable"].Compute("Sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, color[0], inputGoods1.cboLong.Text, inputGoods1.cboSize.Text)));
 
                 if (quantity > stock)
                 {

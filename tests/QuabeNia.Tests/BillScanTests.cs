@@ -136,6 +136,23 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void StockCheckCountsWhatTheRowAlreadyHolds()
+        {
+            Ui.Run(() =>
+            {
+                // S01 holds 2 of G1001 red XL: a scan of 2 fits, one more does not.
+                FormBarcodeScan2 form = Form(Bill(), Bill(TeeRed), "S01", true);
+                Ui.ShowDialog(form, () =>
+                {
+                    Scan(form, "G100101XL", 2);
+                    Scan(form, "G100101XL");
+                });
+                Assert.Equal(new[] { "库存不足，当前库存：2" }, Ui.Messages);
+                Assert.Equal(2, Cell(form.SamplingData, "G1001", "01", "0", "XL")["Counts"]);
+            });
+        }
+
+        [Fact]
         public void GoodsNumberEntryRaisesTheBillRowOfThatCell()
         {
             Ui.Run(() =>

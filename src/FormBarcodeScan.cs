@@ -593,10 +593,11 @@ namespace QuabeNia
                     this.Cursor = Cursors.WaitCursor;
                     while ((lineStr = sr.ReadLine()) != null)
                     {
-                        // Straight double quotes and the left curly quote are removed before
+                        // Straight double quotes and both curly quotes are removed before
                         // splitting, because DatasetToTxtFile writes string values in quotes.
                         lineStr = lineStr.Replace(@"""", "");
                         lineStr = lineStr.Replace(@"“", "");
+                        lineStr = lineStr.Replace(@"”", "");
                         if (string.IsNullOrEmpty(lineStr))
                         {
                             continue;
@@ -642,13 +643,13 @@ namespace QuabeNia
                         }
                         containID = false;
                     }
+                    //清除之前的Fgs3000.txt文件的信息
+                    DataSet dsTmp = ds.Copy();
                     // This check is always true after the block above. The file is split in two:
                     // ds keeps this shop's rows for import, and dsTmp keeps the other shops' rows
                     // to write back.
                     if (ds.Tables[0].Columns.Contains("编号"))
                     {
-                        //清除之前的Fgs3000.txt文件的信息
-                        DataSet dsTmp = ds.Copy();
                         if (containID)
                         {
                             // Rows are removed from the end backwards so that removals do not
@@ -680,8 +681,6 @@ namespace QuabeNia
                         {
                             dsTmp.Tables[0].Columns.Remove("编号");
                         }
-                        //refresh可以重新计算，也可以用新的ds替换老的Ds
-                        DatasetToTxtFile(dsTmp, fileDialog.FileName);
                     }
 
                     // With no quantity column, each row counts as 1.
@@ -707,7 +706,7 @@ namespace QuabeNia
                             barcodeStr = GenericObject.ConvertToString(drData["条形码"]);
                             barcodeStr = Dorvitec.Common.Utility.GetBarcodeByOption(barcodeStr);
                             counts = GenericObject.ConvertToInt(drData["数量"]);
-                            if (!GetGoodsByBarcode(barcodeStr, counts, GenericObject.ConvertToString(drData["仓位"])))
+                            if (!GetGoodsByBarcode(barcodeStr, counts, txtLocation.Text.Trim()))
                             {
                                 SetErrorMessage(barcodeStr, counts, ReturnMessage);
                             }
@@ -721,7 +720,7 @@ namespace QuabeNia
                         // rejected rows.
                         DataSet resultDataSet = _DorvitecGeneric.GetGoodsInfoByBarcode(_GlobalDorvitec.UserID, _ShopID, ds, _IsCheckStock, isSaveToTempTable);
                         // A negative ReturnID aborts before anything is merged. The collector file
-                        // has already been rewritten at this point.
+                        // is not rewritten yet, so it keeps this shop's rows.
                         if (_DorvitecGeneric.ReturnID < 0)
                         {
                             MessageBox.Show(_DorvitecGeneric.ReturnMessage, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -798,6 +797,9 @@ namespace QuabeNia
                         gcData.RefreshDataSource();
                         SetGridCaptions(); 
                     }
+                    // The other shops' rows are written back only once this shop's rows are taken in.
+                    //refresh可以重新计算，也可以用新的ds替换老的Ds
+                    DatasetToTxtFile(dsTmp, fileDialog.FileName);
 
                     gvData.BestFitColumns();
                     btnExchange.Visible = true;
@@ -835,6 +837,7 @@ namespace QuabeNia
         //使用odbc读取
         private DataSet GetDatasetFromTxtFile(string fullFileName)
         {
+            System.Data.Odbc.OdbcConnection conn = null;
             try
             {
                 if (!File.Exists(fullFileName))
@@ -846,7 +849,7 @@ namespace QuabeNia
                 DataSet ds = null;
 
                 string connectionString = "Driver={Microsoft Text Driver (*.txt; *.csv)};Dbq=" + fullDirectoryName + ";Extensions=asc,csv,tab,txt;Persist Security Info=False";
-                System.Data.Odbc.OdbcConnection conn = new System.Data.Odbc.OdbcConnection(connectionString.Trim());
+                conn = new System.Data.Odbc.OdbcConnection(connectionString.Trim());
 
                 conn.Open();
                 // The file name is bracket-quoted and any "]" is doubled, so names with spaces or
@@ -860,6 +863,7 @@ namespace QuabeNia
             }
             catch (Exception ex)
             {
+                if (conn != null) conn.Close();
                 MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
             }
@@ -947,6 +951,8 @@ namespace QuabeNia
                     stockQuantity = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId,
                                         goods.ColorId, goods.GoodsLong, fieldName);
                 }
+                // The grid's total of this cell, in any location, counts with the new quantity.
+                quantity += GenericObject.ConvertToInt(_DtGoodsTable.Compute("Sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize)));
                 // Equal stock passes. For example, a stock of 5 accepts a quantity of 5 and
                 // rejects 6, with the message ending in "5".
                 if (quantity > stockQuantity)
@@ -997,6 +1003,7 @@ namespace QuabeNia
                     stockQuantity = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId,
                         color[0], inputGoods1.cboLong.Text, fieldName);
                 }
+                quantity += GenericObject.ConvertToInt(_DtGoodsTable.Compute("Sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, color[0], inputGoods1.cboLong.Text, inputGoods1.cboSize.Text)));
                 if (quantity > stockQuantity)
                 {
                     result = false;
@@ -1070,7 +1077,7 @@ namespace QuabeNia
                 if (_IsHasLocation)
                 {
                     string row_filter = @"GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'and Location='{4}'";
-                    str = string.Format(row_filter, goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize, txtLocation.Text);
+                    str = string.Format(row_filter, goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize, location);
                 }
                 else
                 {

@@ -168,6 +168,36 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void OfflineImportLooksUpEachLineOfThisShop()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string file = Path.Combine(dir, "Fgs3000.txt");
+            File.WriteAllLines(file, new[] { "编号,条形码,数量", "S01,G100101M,2", "S01,X999,1", "S01,G100101M,1", "S02,G100102S,3" }, System.Text.Encoding.Default);
+            GenericObject.IsOffline = true;
+            try
+            {
+                Ui.Run(() =>
+                {
+                    FormBarcodeScan form = Form("S01", true);
+                    Ui.ShowDialog(form, () =>
+                    {
+                        CartonScanTests.PickFile(Ui.Field<OpenFileDialog>(form, "fileDialog"), file);
+                        Ui.Field<SimpleButton>(form, "btnSelectFile").PerformClick();
+                    });
+                    Assert.Empty(Ui.Messages);
+                    Assert.Equal("G100101M:3", Rows(form.SamplingData, "Barcode", "Counts"));
+                    Assert.Equal("X999:该货号不存在或者没有该货号的权限", Rows(Ui.Field<DataTable>(form, "_DtErrorTable"), "Barcode", "Message"));
+                });
+            }
+            finally
+            {
+                GenericObject.IsOffline = false;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void ImportWithoutABarcodeColumnIsRefusedAndLeavesTheFile()
         {
             string dir = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));

@@ -130,6 +130,18 @@ namespace QuabeNia.Tests
             });
         }
 
+        /// <summary>A dialog of shop S01 with the stock check that imports the file once it shows.</summary>
+        private static FormBarcodeScan Import(string file)
+        {
+            FormBarcodeScan form = Form("S01", true);
+            Ui.ShowDialog(form, () =>
+            {
+                CartonScanTests.PickFile(Ui.Field<OpenFileDialog>(form, "fileDialog"), file);
+                Ui.Field<SimpleButton>(form, "btnSelectFile").PerformClick();
+            });
+            return form;
+        }
+
         [Fact]
         public void ImportSplitsGoodsFromErrorsByStatusAndKeepsOtherShopsLines()
         {
@@ -179,12 +191,7 @@ namespace QuabeNia.Tests
             {
                 Ui.Run(() =>
                 {
-                    FormBarcodeScan form = Form("S01", true);
-                    Ui.ShowDialog(form, () =>
-                    {
-                        CartonScanTests.PickFile(Ui.Field<OpenFileDialog>(form, "fileDialog"), file);
-                        Ui.Field<SimpleButton>(form, "btnSelectFile").PerformClick();
-                    });
+                    FormBarcodeScan form = Import(file);
                     Assert.Empty(Ui.Messages);
                     Assert.Equal("G100101M:3", Rows(form.SamplingData, "Barcode", "Counts"));
                     Assert.Equal("X999:该货号不存在或者没有该货号的权限", Rows(Ui.Field<DataTable>(form, "_DtErrorTable"), "Barcode", "Message"));
@@ -208,12 +215,7 @@ namespace QuabeNia.Tests
             {
                 Ui.Run(() =>
                 {
-                    FormBarcodeScan form = Form("S01", true);
-                    Ui.ShowDialog(form, () =>
-                    {
-                        CartonScanTests.PickFile(Ui.Field<OpenFileDialog>(form, "fileDialog"), file);
-                        Ui.Field<SimpleButton>(form, "btnSelectFile").PerformClick();
-                    });
+                    Import(file);
                     Assert.Equal(new[] { "文件格式不正确，缺少条形码列" }, Ui.Messages);
                 });
                 Assert.Equal(2, File.ReadAllLines(file).Length);

@@ -258,7 +258,7 @@ namespace QuabeNia
                     this.txtSeason.Text = _HideStr;
                 this.txtUnit.Text = returnGoods.Unit.Trim();
                 this.txtSex.Text = returnGoods.Sex.Trim();
-                this.txtMaterial.Text = returnGoods.Material1.Trim();
+                this.txtMaterial.Text = returnGoods.Material.Trim();
                 this.txtMaterial1.Text = returnGoods.Material1.Trim();
                 this.txtMaterial2.Text = returnGoods.Material2.Trim();
                 this.txtMaterial3.Text = returnGoods.Material3.Trim();

@@ -54,6 +54,9 @@ namespace QuabeNia.Tests
                 Assert.Empty(Ui.Messages);
                 Assert.Equal("圆领T恤", Text(form, "txtGoodName"));
                 Assert.Equal("Dorvi", Text(form, "txtBrand"));
+                // The goods' own material, then its first component.
+                Assert.Equal("纯棉针织", Text(form, "txtMaterial"));
+                Assert.Equal("棉100%", Text(form, "txtMaterial1"));
                 // Tag price, and the promotion P001 of the shop S01 in place of its retail price 89.
                 Assert.Equal("99.00", Text(form, "txtUnitPrice"));
                 Assert.Equal("69.00", Text(form, "txtRetailPrice"));

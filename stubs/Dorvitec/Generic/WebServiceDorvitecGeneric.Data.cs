@@ -256,6 +256,7 @@ namespace Dorvitec.Generic
             goods.Season = Str(row["Season"]);
             goods.Unit = Str(row["Unit"]);
             goods.Sex = Str(row["Sex"]);
+            goods.Material = Str(row["Material"]);
             goods.Material1 = Str(row["Material1"]);
             goods.Material2 = Str(row["Material2"]);
             goods.Material3 = Str(row["Material3"]);

@@ -18,6 +18,7 @@ namespace Dorvitec.Generic.WsDorvitecGeneric
         public string Season { get; set; } = "";
         public string Unit { get; set; } = "";
         public string Sex { get; set; } = "";
+        public string Material { get; set; } = "";
         public string Material1 { get; set; } = "";
         public string Material2 { get; set; } = "";
         public string Material3 { get; set; } = "";

@@ -512,15 +512,15 @@ namespace QuabeNia
             // 检测正在编辑的户口与价格类型在其他行是否已经存在,如果存在，不允许修改
             if (accountingType != "" && registrationID != "" && priceType != "")
             {
-                int focusedRow = gvAccounting.GetRowHandle(gvAccounting.FocusedRowHandle);
+                int focusedRow = _detailDt.Rows.IndexOf(gvAccounting.GetDataRow(gvAccounting.FocusedRowHandle));
                 for (int i = 0; i < _detailDt.Rows.Count; i++)
                 {
                     // Rows marked Deleted by Delete are skipped, so reading their fields does not
                     // throw.
                     if (_detailDt.Rows[i].RowState == DataRowState.Deleted)
                         continue;
-                    // The row being edited is excluded by comparing its handle with the table
-                    // index. This treats handle and index as the same position.
+                    // The row being edited is excluded by its table index, taken from its data
+                    // row, so sorting or deleted rows do not shift it.
                     if (i == focusedRow)
                         continue;
                     DataRow dr = _detailDt.Rows[i];
@@ -569,6 +569,7 @@ namespace QuabeNia
                                 gvAccounting.SetRowCellValue(gvAccounting.FocusedRowHandle, "RegistrationAbbrev", GenericObject.ConvertToString(dr["ShopAbbrev"]));
                             }
                             f.Close();
+                            f.Dispose();
                         }
                     }
                 }

@@ -131,6 +131,29 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void ASortedGridComparesTheEditedLineWithTheOthersNotWithItself()
+        {
+            Ui.Run(() =>
+            {
+                bool repeated = true, same = false;
+                OnBill((panel, view) =>
+                {
+                    Line(view, 0, "C01", "期货");
+                    Down(panel, view);
+                    Line(view, 1, "S01", "期货");
+                    Down(panel, view);
+                    Line(view, 2, "A01", "期货");
+                    // Shown as A01, C01, S01.
+                    view.Columns["RegistrationID"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
+                    repeated = Edit(view, 2, "RegistrationID", "C01");
+                    same = Edit(view, 0, "PriceType", "期货");
+                });
+                Assert.False(repeated);
+                Assert.True(same);
+            });
+        }
+
+        [Fact]
         public void ChoosingATypeNameSetsTheHiddenAccountingType()
         {
             Ui.Run(() =>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
@@ -90,6 +91,35 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
+        public void ABillWithNoPostedValueFromTheHostIsPaintedAsUnposted()
+        {
+            Ui.Run(() =>
+            {
+                TestArea area = new TestArea();
+                LookupGridTools.Tool.LookupGridTools panel = CartonPanel(area);
+                Dictionary<string, Color> colours = new Dictionary<string, Color>();
+                area.Show(panel, () =>
+                {
+                    DataTable bills = new DataTable();
+                    bills.Columns.Add("Posted", typeof(bool));
+                    bills.Columns.Add("Bill", typeof(string));
+                    bills.Rows.Add(true, "ZX1");
+                    bills.Rows.Add(DBNull.Value, "ZX2");
+                    bills.Rows.Add(true, "ZX3");
+                    panel.DataSource = bills;
+                    DataGridView grid = null;
+                    foreach (Control c in Ui.Field<DataGridViewDorvitec>(panel, "gridControlData").Controls)
+                        grid = grid ?? c as DataGridView;
+                    grid.CellFormatting += (s, e) => colours[panel.gridViewData.GetRowCellValue(e.RowIndex, "Bill").ToString()] = e.CellStyle.ForeColor;
+                    grid.Refresh();
+                });
+                // Shown newest first; ZX3 has the focus and keeps the grid's own colours.
+                Assert.Equal(Color.Blue, colours["ZX2"]);
+                Assert.Equal(Color.Red, colours["ZX1"]);
+            });
+        }
+
+        [Fact]
         public void AnEmptyTableFromTheHostShowsNoBillAndKeepsTheBillLayout()
         {
             Ui.Run(() =>
@@ -104,6 +134,28 @@ namespace QuabeNia.Tests
                 });
                 Assert.Contains("没有单据", Ui.Messages);
                 Assert.True(billLayout);
+            });
+        }
+
+        [Fact]
+        public void AFocusedCustomerProfitRowDisplaysItsBalance()
+        {
+            Ui.Run(() =>
+            {
+                TestArea area = new TestArea();
+                BvipLookupGridTools panel = new BvipLookupGridTools(area, "CustomerProfit");
+                panel.WorkType = "CustomerProfit";
+                area.Show(panel, () =>
+                {
+                    DataTable balances = new DataTable();
+                    balances.Columns.Add("BalanceID", typeof(string));
+                    balances.Columns.Add("Customer_Id", typeof(string));
+                    balances.Rows.Add("JS001", "C01");
+                    balances.Rows.Add("JS002", "S01");
+                    panel.DataSource = balances;
+                    Ui.Field<GridView>(panel, "gridViewData").FocusedRowHandle = 1;
+                });
+                Assert.Equal("Display=JS002", area.Clicks[area.Clicks.Count - 1]);
             });
         }
 

@@ -602,7 +602,8 @@ namespace LookupGridTools.Tool
                     return;
                 }
                 
-                bool posted = Convert.ToBoolean(this.gridViewData.GetDataRow(rowHandle)["Posted"]);
+                object value = this.gridViewData.GetDataRow(rowHandle)["Posted"];
+                bool posted = value != DBNull.Value && Convert.ToBoolean(value);
                 if (posted)
                     e.Appearance.ForeColor = System.Drawing.Color.Red;
                 else
@@ -686,7 +687,7 @@ namespace LookupGridTools.Tool
                 }
                 else if (WorkType == "CustomerProfit")
                 {
-                    _AcceptID = (string)gridViewData.GetFocusedRowCellValue("CustomerProfit");
+                    _AcceptID = (string)gridViewData.GetFocusedRowCellValue("BalanceID");
                 }
                 else if (WorkType == "PromotionApply")
                 {

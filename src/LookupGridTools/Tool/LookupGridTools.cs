@@ -635,9 +635,9 @@ namespace LookupGridTools.Tool
             {
                 if (gridViewData.Columns["Posted"] != null)
                 {
-                    // Convert.ToBoolean turns a DBNull into false, so a row with no value shows as
-                    // unposted.
-                    bool posted = Convert.ToBoolean(gridViewData.GetDataRow(rowHandle)["Posted"]);
+                    // A DBNull counts as false, so a row with no value shows as unposted.
+                    object value = gridViewData.GetDataRow(rowHandle)["Posted"];
+                    bool posted = value != DBNull.Value && Convert.ToBoolean(value);
                     if (posted)
                         e.Appearance.ForeColor = System.Drawing.Color.Red;
                     else

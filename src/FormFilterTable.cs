@@ -198,7 +198,8 @@ namespace QuabeNia {
                         _CustomerAbvFieldName = "Abbrev";
                     }
                 }
-                strValue += " and " + _CustomerAbvFieldName + " like '%" + strCustomer.Replace("'", "''") + "%'";
+                if (strCustomer != "")
+                    strValue += " and " + _CustomerAbvFieldName + " like '%" + strCustomer.Replace("'", "''") + "%'";
             }
             gridViewTable.ActiveFilterString = strValue.ToString();
             gridViewTable.BestFitColumns();

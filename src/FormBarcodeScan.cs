@@ -676,7 +676,7 @@ namespace QuabeNia
                         }//for
                         // The synthetic number column is dropped so that the rewritten file keeps
                         // its original header. With no number column, every row matched this shop,
-                        // so only the header line is written back.
+                        // so only the header line and the rejected rows are written back.
                         if (!containID)
                         {
                             dsTmp.Tables[0].Columns.Remove("编号");
@@ -709,6 +709,7 @@ namespace QuabeNia
                             if (!GetGoodsByBarcode(barcodeStr, counts, txtLocation.Text.Trim()))
                             {
                                 SetErrorMessage(barcodeStr, counts, ReturnMessage);
+                                dsTmp.Tables[0].ImportRow(drData);
                             }
                         }//foreach
 
@@ -746,6 +747,14 @@ namespace QuabeNia
                         // The merge has to come first: the Status filter and the removals below
                         // act on _DtGoodsTable, not on the server result.
                         _DtGoodsTable.Merge(resultDataSet.Tables[0]);//20110112调整到前面来，否则会引起保证Datatable的刷新
+                        // Rejected rows go back to the file with the other shops' rows.
+                        for (int i = 0; i < resultDataSet.Tables[0].Rows.Count; i++)
+                        {
+                            if (GenericObject.ConvertToInt(resultDataSet.Tables[0].Rows[i]["Status"]) < 0)
+                            {
+                                dsTmp.Tables[0].ImportRow(ds.Tables[0].Rows[i]);
+                            }
+                        }
                         // Select returns an array copy, so removing rows inside the loop is
                         // allowed.
                         DataRow[] drs = _DtGoodsTable.Select("Status < 0");
@@ -797,7 +806,8 @@ namespace QuabeNia
                         gcData.RefreshDataSource();
                         SetGridCaptions(); 
                     }
-                    // The other shops' rows are written back only once this shop's rows are taken in.
+                    // The other shops' rows and this shop's rejected rows are written back only
+                    // once this shop's rows are taken in.
                     //refresh可以重新计算，也可以用新的ds替换老的Ds
                     DatasetToTxtFile(dsTmp, fileDialog.FileName);
 

@@ -599,11 +599,12 @@ namespace QuabeNia
                         if (!GetGoodsByBarcode(barcode, counts))
                         {
                             SetErrorMessage(barcode, counts, ReturnMessage);
+                            dsOther.Tables[0].ImportRow(drRow);
                         }
                     }
-                    // The collector file is overwritten with only the rows for other shops, so
-                    // rows for this shop are not imported twice. This comes after the lookups, so
-                    // a failed import leaves the file whole.
+                    // The collector file is overwritten with the rows for other shops and this
+                    // shop's rejected rows, so accepted rows are not imported twice. This comes
+                    // after the lookups, so a failed import leaves the file whole.
                     DatasetToTxtFile(dsOther, fileDialog.FileName);
 
                     gvData.BestFitColumns();

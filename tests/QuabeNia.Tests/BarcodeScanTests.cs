@@ -143,7 +143,7 @@ namespace QuabeNia.Tests
         }
 
         [Fact]
-        public void ImportSplitsGoodsFromErrorsByStatusAndKeepsOtherShopsLines()
+        public void ImportSplitsGoodsFromErrorsByStatusAndKeepsOtherShopsAndRejectedLines()
         {
             string dir = Path.Combine(Path.GetTempPath(), "scan-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
@@ -170,7 +170,9 @@ namespace QuabeNia.Tests
                     Assert.Equal("G100109M:条码的颜色不存在 G100101L:库存不足，当前库存：5 X999:条码不存在", Rows(errors, "Barcode", "Message"));
                     Assert.Empty(Ui.Messages);
                 });
-                Assert.Equal(new[] { "编号,条形码,数量", "\"S02\",\"G100102S\",\"3\"" }, File.ReadAllLines(file, System.Text.Encoding.Default));
+                // The other shop's line and the rejected lines stay in the file.
+                Assert.Equal(new[] { "编号,条形码,数量", "\"S02\",\"G100102S\",\"3\"", "\"S01\",\"X999\",\"1\"", "\"S01\",\"G100109M\",\"1\"", "\"S01\",\"G100101L\",\"9\"" },
+                    File.ReadAllLines(file, System.Text.Encoding.Default));
                 Assert.Equal(lines, File.ReadAllLines(file + ".txt", System.Text.Encoding.Default));
             }
             finally

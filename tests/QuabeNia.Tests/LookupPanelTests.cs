@@ -67,6 +67,16 @@ namespace QuabeNia.Tests
             });
         }
 
+        /// <summary>Repaints the panel's grid and keeps each bill's text colour.</summary>
+        private static void Paint(LookupGridTools.Tool.LookupGridTools panel, Dictionary<string, Color> colours)
+        {
+            DataGridView grid = null;
+            foreach (Control c in Ui.Field<DataGridViewDorvitec>(panel, "gridControlData").Controls)
+                grid = grid ?? c as DataGridView;
+            grid.CellFormatting += (s, e) => colours[panel.gridViewData.GetRowCellValue(e.RowIndex, "Bill").ToString()] = e.CellStyle.ForeColor;
+            grid.Refresh();
+        }
+
         [Fact]
         public void PostedBillsArePaintedRedOthersBlue()
         {
@@ -78,11 +88,7 @@ namespace QuabeNia.Tests
                 area.Show(panel, () =>
                 {
                     Ui.Field<ButtonDorvitec>(panel, "btnFind").PerformClick();
-                    DataGridView grid = null;
-                    foreach (Control c in Ui.Field<DataGridViewDorvitec>(panel, "gridControlData").Controls)
-                        grid = grid ?? c as DataGridView;
-                    grid.CellFormatting += (s, e) => colours[panel.gridViewData.GetRowCellValue(e.RowIndex, "Bill").ToString()] = e.CellStyle.ForeColor;
-                    grid.Refresh();
+                    Paint(panel, colours);
                 });
                 // Row 0 has the focus and keeps the grid's own colours.
                 Assert.Equal(Color.Blue, colours["ZX20240302001"]);
@@ -107,11 +113,7 @@ namespace QuabeNia.Tests
                     bills.Rows.Add(DBNull.Value, "ZX2");
                     bills.Rows.Add(true, "ZX3");
                     panel.DataSource = bills;
-                    DataGridView grid = null;
-                    foreach (Control c in Ui.Field<DataGridViewDorvitec>(panel, "gridControlData").Controls)
-                        grid = grid ?? c as DataGridView;
-                    grid.CellFormatting += (s, e) => colours[panel.gridViewData.GetRowCellValue(e.RowIndex, "Bill").ToString()] = e.CellStyle.ForeColor;
-                    grid.Refresh();
+                    Paint(panel, colours);
                 });
                 // Shown newest first; ZX3 has the focus and keeps the grid's own colours.
                 Assert.Equal(Color.Blue, colours["ZX2"]);

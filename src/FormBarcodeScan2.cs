@@ -541,7 +541,7 @@ namespace QuabeNia
                     if (!dsNeedUpload.Tables[0].Columns.Contains("编号"))
                     {
                         // Without a shop-number column, every row is stamped with _ShopID. All
-                        // rows are then kept, and none are left for the rewrite.
+                        // rows are then kept, and only the rejected ones are left for the rewrite.
                         dsNeedUpload.Tables[0].Columns.Add("编号", typeof(string));
                         foreach (System.Data.DataRow drRow in dsNeedUpload.Tables[0].Rows)
                         { drRow["编号"] = _ShopID; }

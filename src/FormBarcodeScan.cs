@@ -38,7 +38,7 @@ namespace QuabeNia
         {
             InitializeComponent();
             _GlobalDorvitec = gr;
-            // The default constructor wires the same three input handlers as the extender
+            // This constructor wires the same three input handlers as the extender
             // constructor. Keep both in step when adding a handler.
             this.inputGoods1.txtBarcode.KeyUp += new KeyEventHandler(txtBarcode_KeyUp);
             this.inputGoods1.btnOkBarcode.Click += new EventHandler(btnOkBarcode_Click);
@@ -215,7 +215,7 @@ namespace QuabeNia
             gvData.PopulateColumns();
             SetGridCaptions();
             this.Text = GetCaption("Title");
-            lblCount.Text = GetCaption("Counts"); ;
+            lblCount.Text = GetCaption("Counts");
             btnClear.Text = GetCaption("Clear");   
             btnOK.Text = GetCaption("Ok");
             btnCancel.Text = GetCaption("Cancel");
@@ -256,9 +256,9 @@ namespace QuabeNia
         {
             // Both conditions must hold. A missing or blank option trims to "" and counts as
             // showing prices.
-            bool bl = gr.RightListObject.IsHaveModuleRight("ShowDpPrice");
-            string showPrice = GlobalDorvitec.CacheManager.GetOption("NotShowDpPrice").Trim();
-            if (bl && showPrice != "1")
+            bool isShow = gr.RightListObject.IsHaveModuleRight("ShowDpPrice");
+            string notShowDpPrice = GlobalDorvitec.CacheManager.GetOption("NotShowDpPrice").Trim();
+            if (isShow && notShowDpPrice != "1")
             {
                 return true;
             }
@@ -561,12 +561,12 @@ namespace QuabeNia
                     // The header may use ASCII or full-width commas. The data lines below are
                     // split with the same two characters, so indexes line up.
                     string[] textColumns = lineStr.Split(new char[] { ',', '，' });
-                    int col1 = GetColumnIndex("编号", textColumns);
-                    int col2 = GetColumnIndex("条形码", textColumns);
-                    int col3 = GetColumnIndex("数量", textColumns);
+                    int colNo = GetColumnIndex("编号", textColumns);
+                    int colBarcode = GetColumnIndex("条形码", textColumns);
+                    int colCounts = GetColumnIndex("数量", textColumns);
                     // The barcode column is required. The number and quantity columns are optional
                     // and get defaults further down.
-                    if (col2 == -1)
+                    if (colBarcode == -1)
                     {
                         //如果格式存在问题，则这个提示
                         MessageBox.Show(GetCaption("CheckFormat"), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -575,15 +575,15 @@ namespace QuabeNia
                     DataSet ds = new DataSet();
                     DataTable dt = new DataTable();
                     ds.Tables.Add(dt);
-                    if (col1 != -1)
+                    if (colNo != -1)
                     {
                         dt.Columns.Add("编号", typeof(string));
                     }
-                    if (col2 != -1)
+                    if (colBarcode != -1)
                     {
                         dt.Columns.Add("条形码", typeof(string));
                     }
-                    if (col3 != -1)
+                    if (colCounts != -1)
                     {
                         dt.Columns.Add("数量", typeof(string));
                     }
@@ -605,21 +605,21 @@ namespace QuabeNia
                         lines = lineStr.Split(new char[] { ',', '，' });
                         dr = dt.NewRow();
                         dt.Rows.Add(dr);
-                        if (col1 != -1)
+                        if (colNo != -1)
                         {
                             // A data line with fewer fields than the header throws an index
                             // exception, and the outer catch shows it.
-                            dr["编号"] = lines[col1].Trim();
+                            dr["编号"] = lines[colNo].Trim();
                         }
-                        if (col2 != -1)
+                        if (colBarcode != -1)
                         {
-                            dr["条形码"] = lines[col2].Trim();
+                            dr["条形码"] = lines[colBarcode].Trim();
                         }
-                        if (col3 != -1)
+                        if (colCounts != -1)
                         {
                             quantityInt = 0;
                             // A quantity that does not parse stays 0 and is still passed on.
-                            int.TryParse(lines[col3], out quantityInt);
+                            int.TryParse(lines[colCounts], out quantityInt);
                             dr["数量"] = quantityInt;
                         }
                     }
@@ -758,42 +758,42 @@ namespace QuabeNia
                         // Select returns an array copy, so removing rows inside the loop is
                         // allowed.
                         DataRow[] drs = _DtGoodsTable.Select("Status < 0");
-                        string _Message = "";
-                        string _Status = "";
+                        string message = "";
+                        string status = "";
                         foreach (DataRow drError in drs)
                         {
-                            _Status = GenericObject.ConvertToString(drError["Status"]);
+                            status = GenericObject.ConvertToString(drError["Status"]);
                             // A status outside -1 to -7 keeps the previous row's message, or ""
                             // for the first row.
-                            switch (_Status)
+                            switch (status)
                             {
                                 case "-1":
-                                    _Message = GetCaption("NoBarcode");
+                                    message = GetCaption("NoBarcode");
                                     break;
                                 case "-2":
-                                    _Message = GetCaption("NoAccessRight");
+                                    message = GetCaption("NoAccessRight");
                                     break;
                                 case "-3":
                                     // For -3 the message is followed by the available stock from
                                     // the StockQuantity column.
-                                    _Message = GetCaption("StockNotEnough") + GenericObject.ConvertToString(drError["StockQuantity"]);
+                                    message = GetCaption("StockNotEnough") + GenericObject.ConvertToString(drError["StockQuantity"]);
                                     break;
                                 case "-4":
-                                    _Message = GetCaption("BarcodeGoodsNotExist");
+                                    message = GetCaption("BarcodeGoodsNotExist");
                                     break;
                                 case "-5":
-                                    _Message = GetCaption("BarcodeColorNotExist");
+                                    message = GetCaption("BarcodeColorNotExist");
                                     break;
                                 case "-6":
-                                    _Message = GetCaption("BarcodeLongNotExist");
+                                    message = GetCaption("BarcodeLongNotExist");
                                     break;
                                 case "-7":
-                                    _Message = GetCaption("BarcodeSizeNotExist");
+                                    message = GetCaption("BarcodeSizeNotExist");
                                     break;
                                 default:
                                     break;
                             }
-                            SetErrorMessage(GenericObject.ConvertToString(drError["Barcode"]), GenericObject.ConvertToInt(drError["Counts"]), _Message);
+                            SetErrorMessage(GenericObject.ConvertToString(drError["Barcode"]), GenericObject.ConvertToInt(drError["Counts"]), message);
                             // Rejected rows leave the goods table, so only accepted rows reach the
                             // caller through SamplingData.
                             _DtGoodsTable.Rows.Remove(drError);
@@ -1081,20 +1081,20 @@ namespace QuabeNia
                         return false;
                     }
                 }
-                string str = "";
+                string filter = "";
                 // Rows merge on goods, colour, length and size, plus location when locations are
                 // used, so a repeat scan adds to one row.
                 if (_IsHasLocation)
                 {
                     string row_filter = @"GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'and Location='{4}'";
-                    str = string.Format(row_filter, goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize, location);
+                    filter = string.Format(row_filter, goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize, location);
                 }
                 else
                 {
                     string row_filter = @"GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'";
-                    str = string.Format(row_filter, goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize);
+                    filter = string.Format(row_filter, goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize);
                 }
-                DataRow[] drs = _DtGoodsTable.Select(str);
+                DataRow[] drs = _DtGoodsTable.Select(filter);
                 DataRow dr;
                 if (drs.Length > 0)
                 {
@@ -1175,9 +1175,9 @@ namespace QuabeNia
                 // the stored ColorID.
                 string[] color = inputGoods1.cboColor.Text.Split(new char[] { '：' });
                 string row_filter = @"GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}' ";
-                string str = string.Format(row_filter, goods.GoodsId, color[0],
+                string filter = string.Format(row_filter, goods.GoodsId, color[0],
                                inputGoods1.cboLong.Text, inputGoods1.cboSize.Text);
-                DataRow[] drs = _DtGoodsTable.Select(str);
+                DataRow[] drs = _DtGoodsTable.Select(filter);
                 DataRow dr;
                 if (drs.Length > 0)
                 {

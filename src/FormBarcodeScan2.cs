@@ -657,10 +657,10 @@ namespace QuabeNia
                     ";Extensions=asc,csv,tab,txt;Persist Security Info=False";
                 conn = new OdbcConnection(strConnectString.Trim());
                 conn.Open();
-                string strExcel = "select * from [" + fileName + "]";
-                OdbcDataAdapter myCommand = new OdbcDataAdapter(strExcel, conn);
+                string sql = "select * from [" + fileName + "]";
+                OdbcDataAdapter adapter = new OdbcDataAdapter(sql, conn);
                 ds = new DataSet();
-                myCommand.Fill(ds, "table");
+                adapter.Fill(ds, "table");
                 conn.Close();
 
                 return ds;
@@ -728,17 +728,17 @@ namespace QuabeNia
             }
             else
             {
-                string size;
-                size = _DorvitecGeneric.GetSizeFieldName(goods.GoodsId, goods.GoodsSize);
+                string fieldName;
+                fieldName = _DorvitecGeneric.GetSizeFieldName(goods.GoodsId, goods.GoodsSize);
                 int stock = 0;
                 // The option IsSaveToTempTable chooses which web service stock query is used.
                 if (wsDorvitecGeneric.GetOptions("IsSaveToTempTable").Trim() == "1")
                 {
-                    stock = wsDorvitecModule.GetCustomerStockByGoodsEx(_ShopID, goods.GoodsId, goods.ColorId, goods.GoodsLong, size);//WebService
+                    stock = wsDorvitecModule.GetCustomerStockByGoodsEx(_ShopID, goods.GoodsId, goods.ColorId, goods.GoodsLong, fieldName);//WebService
                 }
                 else
                 {
-                    stock = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, goods.ColorId, goods.GoodsLong, size);//WebService
+                    stock = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, goods.ColorId, goods.GoodsLong, fieldName);//WebService
                 }
                 // The grid's total of this cell counts with the new quantity.
                 quantity += GenericObject.ConvertToInt(_dsReadData.Tables["GoodsTable"].Compute("Sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, goods.ColorId, goods.GoodsLong, goods.GoodsSize)));
@@ -771,19 +771,19 @@ namespace QuabeNia
             }
             else
             {
-                string size;
-                size = _DorvitecGeneric.GetSizeFieldName(goods.GoodsId, inputGoods1.cboSize.Text);
+                string fieldName;
+                fieldName = _DorvitecGeneric.GetSizeFieldName(goods.GoodsId, inputGoods1.cboSize.Text);
                 int stock = 0;
                 // Combo text is split on the full-width colon. The first part is taken as the
                 // colour id.
                 string[] color = inputGoods1.cboColor.Text.Split(new char[] { '：' });
                 if (wsDorvitecGeneric.GetOptions("IsSaveToTempTable").Trim() == "1")
                 {
-                    stock = wsDorvitecModule.GetCustomerStockByGoodsEx(_ShopID, goods.GoodsId, color[0], inputGoods1.cboLong.Text, size);//WebService
+                    stock = wsDorvitecModule.GetCustomerStockByGoodsEx(_ShopID, goods.GoodsId, color[0], inputGoods1.cboLong.Text, fieldName);//WebService
                 }
                 else
                 {
-                    stock = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, color[0], inputGoods1.cboLong.Text, size);//WebService
+                    stock = wsDorvitecModule.GetCustomerStockByGoods(_ShopID, goods.GoodsId, color[0], inputGoods1.cboLong.Text, fieldName);//WebService
                 }
                 quantity += GenericObject.ConvertToInt(_dsReadData.Tables["GoodsTable"].Compute("Sum(Counts)", string.Format("GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'", goods.GoodsId, color[0], inputGoods1.cboLong.Text, inputGoods1.cboSize.Text)));
 
@@ -925,7 +925,7 @@ namespace QuabeNia
                 dr["Item"] = goods.Item;
                 dr["UnitPrice"] = goods.UnitPrice;
                 dr["ColorID"] = color[0];
-                dr["ColorName"] = dr["ColorName"] = color.Length > 1 ? color[1] : "";
+                dr["ColorName"] = color.Length > 1 ? color[1] : "";
                 dr["GoodsLong"] = inputGoods1.cboLong.Text;
                 dr["GoodsSize"] = inputGoods1.cboSize.Text;
                 int iFocusedRow = _dsReadData.Tables["GoodsTable"].Rows.IndexOf(dr);
@@ -1051,8 +1051,8 @@ namespace QuabeNia
         {
             // The Enter-key handler is reused for the button. It does not use sender, so passing
             // null is fine.
-            KeyEventArgs k = new KeyEventArgs(Keys.Return);
-            txtBarcode_KeyUp(null, k);
+            KeyEventArgs args = new KeyEventArgs(Keys.Return);
+            txtBarcode_KeyUp(null, args);
         }
 
         private void FormBarcodeScan2_KeyDown(object sender, KeyEventArgs e)

@@ -508,11 +508,11 @@ namespace QuabeNia
                 return;
             }
 
-            foreach (GridColumn gc in gv.Columns)
+            foreach (GridColumn col in gv.Columns)
             {
-                if (gc.FieldName.Contains("Price") || gc.FieldName.Contains("Amount") || gc.FieldName.Contains("Money"))
+                if (col.FieldName.Contains("Price") || col.FieldName.Contains("Amount") || col.FieldName.Contains("Money"))
                 {
-                    gc.Visible = false;
+                    col.Visible = false;
                 }
             }
         }
@@ -935,7 +935,7 @@ namespace QuabeNia
         /// </summary>
         private DataSet GetDatasetFromTxtFile(string fullFileName)
         {
-            OdbcConnection exelConn = null;
+            OdbcConnection conn = null;
             try
             {
                 if (!File.Exists(fullFileName))
@@ -947,22 +947,22 @@ namespace QuabeNia
                 string fileName = Path.GetFileName(fullFileName);
 
                 DataSet ds = null;
-                string exelConnstr = "Driver={Microsoft Text Driver (*.txt; *.csv)};Dbq=" + path + ";Extensions=asc,csv,tab,txt;Persist Security Info=False";
+                string connectionString = "Driver={Microsoft Text Driver (*.txt; *.csv)};Dbq=" + path + ";Extensions=asc,csv,tab,txt;Persist Security Info=False";
 
-                exelConn = new OdbcConnection(exelConnstr.Trim());
-                exelConn.Open();
+                conn = new OdbcConnection(connectionString.Trim());
+                conn.Open();
                 string sql = "select * from [" + fileName.Replace("]", "]]") + "]";
-                OdbcDataAdapter exelAdapter = new OdbcDataAdapter(sql, exelConn);
+                OdbcDataAdapter adapter = new OdbcDataAdapter(sql, conn);
                 ds = new DataSet();
-                exelAdapter.Fill(ds, "table");
-                exelConn.Close();
+                adapter.Fill(ds, "table");
+                conn.Close();
                 return ds;
             }
             catch (Exception ex)
             {
-                if (exelConn != null)
+                if (conn != null)
                 {
-                    exelConn.Close();
+                    conn.Close();
                 }
                 MessageBox.Show(ex.Message, "", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return null;
@@ -1266,7 +1266,7 @@ namespace QuabeNia
             dr["Item"] = goodsInfo.Item;
             dr["UnitPrice"] = goodsInfo.UnitPrice;
             dr["ColorID"] = colors[0];
-            dr["ColorName"] = dr["ColorName"] = (colors.Length > 1) ? colors[1] : "";
+            dr["ColorName"] = (colors.Length > 1) ? colors[1] : "";
             dr["GoodsLong"] = this.inputGoods1.cboLong.Text;
             dr["GoodsSize"] = this.inputGoods1.cboSize.Text;
             int index = _DtGoodsTable.Rows.IndexOf(dr);
@@ -1364,14 +1364,14 @@ namespace QuabeNia
                 MessageBox.Show(GetCaption("NoData"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
-            SaveFileDialog fileDialog = new SaveFileDialog();
-            fileDialog.FileName = "BarcodeImportInfo.xls";
-            fileDialog.DefaultExt = "xls";
-            fileDialog.Filter = "Excel files (*.xls)|*.xls|All files (*.*)|*.*";
+            SaveFileDialog saveDialog = new SaveFileDialog();
+            saveDialog.FileName = "BarcodeImportInfo.xls";
+            saveDialog.DefaultExt = "xls";
+            saveDialog.Filter = "Excel files (*.xls)|*.xls|All files (*.*)|*.*";
             string fileName = "";
-            if (fileDialog.ShowDialog() == DialogResult.OK)
+            if (saveDialog.ShowDialog() == DialogResult.OK)
             {
-                fileName = fileDialog.FileName;
+                fileName = saveDialog.FileName;
                 gvData.ExportToXls(fileName);
                 MessageBox.Show(GetCaption("ExportSuccessful"), "", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -1415,9 +1415,9 @@ namespace QuabeNia
                 // Inside this branch _DsCurrentBill is read without a null check, so it must be
                 // set whenever DsReferenceBill is set.
                 drRef = _DsCurrentBill.Tables["GoodsTable"].Select(filterStr);
-                foreach (DataRow refRow in drRef)
+                foreach (DataRow currentBillRow in drRef)
                 {
-                    filterStr = string.Format("ForeignKey = '{0}' and ColorID = '{1}' and GoodsLong = '{2}'", refRow["PrimaryKey"].ToString(), colorID, goodsLong, size);
+                    filterStr = string.Format("ForeignKey = '{0}' and ColorID = '{1}' and GoodsLong = '{2}'", currentBillRow["PrimaryKey"].ToString(), colorID, goodsLong, size);
                     drDifferent = _DsCurrentBill.Tables["ColorLongSizeTable"].Select(filterStr);
                     foreach (DataRow dr in drDifferent)
                     {

@@ -266,7 +266,7 @@ namespace QuabeNia
                 // The first line is a header and is skipped.
                 sr.ReadLine();
                 string line = "";
-                string[] rows;
+                string[] fields;
                 string barcode = "";
                 int counts = 0;
                 bool hasCounts = false;
@@ -279,20 +279,20 @@ namespace QuabeNia
                     // Quotes, commas, a full-width comma and spaces all separate fields. The first
                     // non-empty token is the barcode and the first all-digit token after it is the
                     // count; later tokens are ignored.
-                    rows = line.Split(new char[] { '"', '“', '”', ',', '，', ' ' });
-                    for (i = 0; i < rows.Length; i++)
+                    fields = line.Split(new char[] { '"', '“', '”', ',', '，', ' ' });
+                    for (i = 0; i < fields.Length; i++)
                     {
-                        if (rows[i] == "")
+                        if (fields[i] == "")
                         {
                             continue;
                         }
-                        if (barcode == "" && rows[i] != null)
+                        if (barcode == "" && fields[i] != null)
                         {
-                            barcode = rows[i];
+                            barcode = fields[i];
                         }
-                        else if (barcode != "" && Regex.IsMatch(rows[i], "^[0-9]+$"))
+                        else if (barcode != "" && Regex.IsMatch(fields[i], "^[0-9]+$"))
                         {
-                            counts = Convert.ToInt32(rows[i]);
+                            counts = Convert.ToInt32(fields[i]);
                             hasCounts = true;
                             break;
                         }
@@ -334,43 +334,43 @@ namespace QuabeNia
                 return false;
             }
 
-            DataTable dtConten = Torvoza.Fgs.Agent.Boxes.GetBoxDetail(barcode);
-            if (GenericObject.IsHasRow(dtConten))
+            DataTable dtContent = Torvoza.Fgs.Agent.Boxes.GetBoxDetail(barcode);
+            if (GenericObject.IsHasRow(dtContent))
             {
                 // The carton is recorded as soon as its detail row exists, before the goods
                 // lookup.
                 listCarton.Add(barcode.Trim());
 
-                DataRow drConten = dtConten.Rows[0];
-                WsDorvitecGeneric.Goods g = wsDorvitecGeneric.GetGoodsByUser(UserID, GenericObject.ConvertToString(drConten["Goods_No"]));
-                string[] sizeArray = _DorvitecGeneric.GetGoodsSizeList(GenericObject.ConvertToString(drConten["Goods_No"]));
-                if (g != null)
+                DataRow drContent = dtContent.Rows[0];
+                WsDorvitecGeneric.Goods goods = wsDorvitecGeneric.GetGoodsByUser(UserID, GenericObject.ConvertToString(drContent["Goods_No"]));
+                string[] sizeArray = _DorvitecGeneric.GetGoodsSizeList(GenericObject.ConvertToString(drContent["Goods_No"]));
+                if (goods != null)
                 {
                     // Size quantity columns S1..Sn line up with the goods' size list at index i-1.
                     // Sizes with a zero quantity are skipped. Example: sizes {S,M,L} and S2 = 5
                     // add one row for M with Counts 5.
                     for (int i = 1; i <= sizeArray.Length; i++)
                     {
-                        if (GenericObject.ConvertToInt(drConten["S" + i.ToString()]) == 0)
+                        if (GenericObject.ConvertToInt(drContent["S" + i.ToString()]) == 0)
                         {
                             continue;
                         }
                         DataRow dr = _dsReadData.Tables["GoodsTable"].NewRow();
                         dr["Barcode"] = barcode;
-                        dr["Counts"] = drConten["S" + i.ToString()];
-                        dr["GoodsID"] = drConten["Goods_No"];
-                        dr["GoodsName"] = drConten["Goods_Name"];
+                        dr["Counts"] = drContent["S" + i.ToString()];
+                        dr["GoodsID"] = drContent["Goods_No"];
+                        dr["GoodsName"] = drContent["Goods_Name"];
                         if (isDp)
                         {
-                            WsDorvitecGeneric.CustomerGoodsPrice custprice = wsDorvitecGeneric.GetPriceByBatch(CustomerID, GenericObject.ConvertToString(drConten["Goods_No"]));
+                            WsDorvitecGeneric.CustomerGoodsPrice custprice = wsDorvitecGeneric.GetPriceByBatch(CustomerID, GenericObject.ConvertToString(drContent["Goods_No"]));
                             if (custprice != null)
                                 dr["UnitPrice"] = custprice.DpPrice;
                         }
                         else
-                            dr["UnitPrice"] = g.UnitPrice;
-                        dr["ColorID"] = drConten["ColorId"];
-                        dr["ColorName"] = drConten["Color"];
-                        dr["GoodsLong"] = drConten["Long"];
+                            dr["UnitPrice"] = goods.UnitPrice;
+                        dr["ColorID"] = drContent["ColorId"];
+                        dr["ColorName"] = drContent["Color"];
+                        dr["GoodsLong"] = drContent["Long"];
                         dr["GoodsSize"] = sizeArray[i - 1];
                         // Carton rows are always added as new rows, never merged with rows already
                         // in the grid, and no quantity check is applied.
@@ -407,18 +407,18 @@ namespace QuabeNia
                 }
             }
 
-            WsDorvitecGeneric.Goods2 g = wsDorvitecGeneric.GetGoods2ByBarcode(barcode);
-            if (g != null)
+            WsDorvitecGeneric.Goods2 goodsInfo = wsDorvitecGeneric.GetGoods2ByBarcode(barcode);
+            if (goodsInfo != null)
             {
-                WsDorvitecGeneric.Goods gg = wsDorvitecGeneric.GetGoodsByUser(UserID, g.GoodsId);
-                if (gg == null)
+                WsDorvitecGeneric.Goods userGoods = wsDorvitecGeneric.GetGoodsByUser(UserID, goodsInfo.GoodsId);
+                if (userGoods == null)
                 {
                     ReturnMessage = GetCaption("NoBarcode");
                     return false;
                 }
                 // The quantity check runs before any row is touched, so a rejected scan leaves the
                 // grid unchanged.
-                if (!CheckDifferent(counts, g.GoodsId, g.ColorId, g.GoodsLong, g.GoodsSize))
+                if (!CheckDifferent(counts, goodsInfo.GoodsId, goodsInfo.ColorId, goodsInfo.GoodsLong, goodsInfo.GoodsSize))
                 {
                     return false;
                 }
@@ -432,7 +432,7 @@ namespace QuabeNia
                 else
                     filter = "GoodsID = '{0}' and ColorID = '{1}' and GoodsLong = '{2}' and GoodsSize = '{3}'";
                 DataRow[] drs = _dsReadData.Tables["GoodsTable"].Select(
-                    string.Format(filter, g.GoodsId, g.ColorId, g.GoodsLong, g.GoodsSize, txtLocation.Text));
+                    string.Format(filter, goodsInfo.GoodsId, goodsInfo.ColorId, goodsInfo.GoodsLong, goodsInfo.GoodsSize, txtLocation.Text));
                 DataRow dr;
                 if (drs.Length != 0)
                     dr = drs[0];
@@ -445,22 +445,22 @@ namespace QuabeNia
                 // turns it into 0 before the scan is added.
                 dr["Barcode"] = barcode;
                 dr["Counts"] = GenericObject.ConvertToInt(dr["Counts"]) + counts;
-                dr["GoodsID"] = g.GoodsId;
-                dr["GoodsName"] = g.GoodsName;
+                dr["GoodsID"] = goodsInfo.GoodsId;
+                dr["GoodsName"] = goodsInfo.GoodsName;
                 // For 代配单 the price is the customer's batch price. If none is found, UnitPrice is
                 // left as it was, which is empty on a new row.
                 if (isDp)
                 {
-                    WsDorvitecGeneric.CustomerGoodsPrice custprice = wsDorvitecGeneric.GetPriceByBatch(CustomerID, g.GoodsId);
+                    WsDorvitecGeneric.CustomerGoodsPrice custprice = wsDorvitecGeneric.GetPriceByBatch(CustomerID, goodsInfo.GoodsId);
                     if (custprice != null)
                         dr["UnitPrice"] = custprice.DpPrice;
                 }
                 else
-                    dr["UnitPrice"] = g.UnitPrice;
-                dr["ColorID"] = g.ColorId;
-                dr["ColorName"] = g.ColorName;
-                dr["GoodsLong"] = g.GoodsLong;
-                dr["GoodsSize"] = g.GoodsSize;
+                    dr["UnitPrice"] = goodsInfo.UnitPrice;
+                dr["ColorID"] = goodsInfo.ColorId;
+                dr["ColorName"] = goodsInfo.ColorName;
+                dr["GoodsLong"] = goodsInfo.GoodsLong;
+                dr["GoodsSize"] = goodsInfo.GoodsSize;
                 if (_IsHasLocation)
                 {
                     dr["Location"] = location;
@@ -487,7 +487,7 @@ namespace QuabeNia
         private bool CheckDifferent(int barcodeQty, string goodsNo, string colorID, string goodsLong, string size)
         {
             DataRow[] colorDrs = null;
-            int curQty = 0;
+            int refQty = 0;
             string field = "";
             if (this._ShopWorkType == ShopWorkType.出货单 && this._DsDifferent != null)
             {
@@ -501,7 +501,7 @@ namespace QuabeNia
                     if (colorDrs.Length != 0)
                     {
                         field = _DorvitecGeneric.GetSizeFieldName(goodsNo, size);
-                        curQty = GenericObject.ConvertToInt(colorDrs[0][field]);
+                        refQty = GenericObject.ConvertToInt(colorDrs[0][field]);
                     }
                 }
                 //检查当前单据
@@ -512,26 +512,26 @@ namespace QuabeNia
                     barcodeQty += GenericObject.ConvertToInt(currentRow["Counts"]);
                 }
                 filter = string.Format("GoodsID = '{0}'", goodsNo);
-                DataRow refBillRow = GenericObject.GetDataRowByDataTableSelect(this._DsCurrentBill.Tables["GoodsTable"], filter);
-                if (refBillRow != null)
+                DataRow currentBillRow = GenericObject.GetDataRowByDataTableSelect(this._DsCurrentBill.Tables["GoodsTable"], filter);
+                if (currentBillRow != null)
                 {
                     filter = string.Format("ForeignKey = '{0}' and ColorID = '{1}' and GoodsLong = '{2}'",
-                        refBillRow["PrimaryKey"].ToString(), colorID, goodsLong, size);
-                    refBillRow = GenericObject.GetDataRowByDataTableSelect(this._DsCurrentBill.Tables["ColorLongSizeTable"], filter);
+                        currentBillRow["PrimaryKey"].ToString(), colorID, goodsLong, size);
+                    currentBillRow = GenericObject.GetDataRowByDataTableSelect(this._DsCurrentBill.Tables["ColorLongSizeTable"], filter);
 
-                    if (refBillRow != null)
+                    if (currentBillRow != null)
                     {
                         if (string.IsNullOrEmpty(field))
                         {
-                            field = field = _DorvitecGeneric.GetSizeFieldName(goodsNo, size);
+                            field = _DorvitecGeneric.GetSizeFieldName(goodsNo, size);
                         }
-                        barcodeQty += GenericObject.ConvertToInt(refBillRow[field]);
+                        barcodeQty += GenericObject.ConvertToInt(currentBillRow[field]);
                     }
                 }
 
                 // ReturnMessage is set here only for the two listed reference types; for any other
                 // type the rejection keeps whatever message was stored before.
-                if (barcodeQty > curQty)
+                if (barcodeQty > refQty)
                 {
                     if (this._ShopWorkTypeRef == ShopWorkType.配货单)
                     {
@@ -750,9 +750,9 @@ namespace QuabeNia
                     if (!dsTxt.Tables[0].Columns.Contains("编号"))
                     {
                         dsTxt.Tables[0].Columns.Add("编号", typeof(string));
-                        foreach (DataRow rr in dsTxt.Tables[0].Rows)
+                        foreach (DataRow row in dsTxt.Tables[0].Rows)
                         {
-                            rr["编号"] = this._WarehouseNo;
+                            row["编号"] = this._WarehouseNo;
                         }
                         hasIDColumn = false;
                     }
@@ -770,10 +770,10 @@ namespace QuabeNia
                         {
                             for (int i = dsTxt.Tables[0].Rows.Count - 1; i >= 0; i--)
                             {
-                                System.Data.DataRow rr = dsTxt.Tables[0].Rows[i];
-                                if (!GenericObject.ConvertToString(rr["编号"]).Trim().Equals(this._WarehouseNo, StringComparison.OrdinalIgnoreCase))
+                                System.Data.DataRow row = dsTxt.Tables[0].Rows[i];
+                                if (!GenericObject.ConvertToString(row["编号"]).Trim().Equals(this._WarehouseNo, StringComparison.OrdinalIgnoreCase))
                                 {
-                                    dsTxt.Tables[0].Rows.Remove(rr);
+                                    dsTxt.Tables[0].Rows.Remove(row);
                                 }
                             }
                         }
@@ -783,10 +783,10 @@ namespace QuabeNia
                         // rows, 6 for this warehouse, imports 6 and leaves 4 in the file.
                         for (int i = dsClone.Tables[0].Rows.Count - 1; i >= 0; i--)
                         {
-                            System.Data.DataRow rr = dsClone.Tables[0].Rows[i];
-                            if (GenericObject.ConvertToString(rr["编号"]).Trim().Equals(this._WarehouseNo, StringComparison.OrdinalIgnoreCase))
+                            System.Data.DataRow row = dsClone.Tables[0].Rows[i];
+                            if (GenericObject.ConvertToString(row["编号"]).Trim().Equals(this._WarehouseNo, StringComparison.OrdinalIgnoreCase))
                             {
-                                dsClone.Tables[0].Rows.Remove(rr);
+                                dsClone.Tables[0].Rows.Remove(row);
                             }
                         }
                         // Without an ID column every row was stamped with this warehouse, so the
@@ -803,16 +803,16 @@ namespace QuabeNia
                     if (!dsTxt.Tables[0].Columns.Contains("数量"))
                     {
                         dsTxt.Tables[0].Columns.Add("数量", typeof(int));
-                        foreach (DataRow rr in dsTxt.Tables[0].Rows)
+                        foreach (DataRow row in dsTxt.Tables[0].Rows)
                         {
-                            rr["数量"] = 1;
+                            row["数量"] = 1;
                         }
                     }
                     // This warehouse's rows as the file has them, for writing back the rejected ones.
                     System.Data.DataTable txtRows = dsTxt.Tables[0].Copy();
-                    foreach (DataRow rr in dsTxt.Tables[0].Rows)
+                    foreach (DataRow row in dsTxt.Tables[0].Rows)
                     {
-                        rr["条形码"] = Utility.GetBarcodeByOption(GenericObject.ConvertToString(rr["条形码"]));
+                        row["条形码"] = Utility.GetBarcodeByOption(GenericObject.ConvertToString(row["条形码"]));
                     }
                     // The whole table is looked up in one call. A negative ReturnID aborts before
                     // anything is merged, so the grid keeps its earlier rows and the file all of its
@@ -827,41 +827,41 @@ namespace QuabeNia
                     // Rows with a negative Status are moved from the goods table to the error
                     // table with a message for their code.
                     DataRow[] badRows = this._dsReadData.Tables["GoodsTable"].Select("Status < 0");
-                    string stockMsg = "";
+                    string errorMsg = "";
                     string strStatus = "";
-                    foreach (DataRow dirr in badRows)
+                    foreach (DataRow badRow in badRows)
                     {
-                        strStatus = GenericObject.ConvertToString(dirr["Status"]);
+                        strStatus = GenericObject.ConvertToString(badRow["Status"]);
                         switch (strStatus)
                         {
                             case "-1":
-                                stockMsg = GetCaption("NoBarcode");
+                                errorMsg = GetCaption("NoBarcode");
                                 break;
                             case "-2":
-                                stockMsg = GetCaption("NoAccessRight");
+                                errorMsg = GetCaption("NoAccessRight");
                                 break;
                             case "-3":
-                                stockMsg = GetCaption("StockNotEnough") + GenericObject.ConvertToString(dirr["StockQuantity"]);
+                                errorMsg = GetCaption("StockNotEnough") + GenericObject.ConvertToString(badRow["StockQuantity"]);
                                 break;
                             case "-4":
-                                stockMsg = GetCaption("BarcodeGoodsNotExist");
+                                errorMsg = GetCaption("BarcodeGoodsNotExist");
                                 break;
                             case "-5":
-                                stockMsg = GetCaption("BarcodeColorNotExist");
+                                errorMsg = GetCaption("BarcodeColorNotExist");
                                 break;
                             case "-6":
-                                stockMsg = GetCaption("BarcodeLongNotExist");
+                                errorMsg = GetCaption("BarcodeLongNotExist");
                                 break;
                             case "-7":
-                                stockMsg = GetCaption("BarcodeSizeNotExist");
+                                errorMsg = GetCaption("BarcodeSizeNotExist");
                                 break;
                             // An unlisted code reuses the message of the previous bad row, or an
                             // empty message for the first.
                             default:
                                 break;
                         }
-                        SetErrorMessage(GenericObject.ConvertToString(dirr["Barcode"]), GenericObject.ConvertToInt(dirr["Counts"]), stockMsg);
-                        this._dsReadData.Tables["GoodsTable"].Rows.Remove(dirr);
+                        SetErrorMessage(GenericObject.ConvertToString(badRow["Barcode"]), GenericObject.ConvertToInt(badRow["Counts"]), errorMsg);
+                        this._dsReadData.Tables["GoodsTable"].Rows.Remove(badRow);
                     }
                     // The file is rewritten only now, keeping the rows of this warehouse that the
                     // lookup rejected (one result row per file row) beside the other warehouses'.

@@ -230,7 +230,7 @@ namespace QuabeNia
             }
             cbox.TextEditStyle = TextEditStyles.DisableTextEditor;
             gvAccounting.Columns["AccountingName"].ColumnEdit = cbox;
-            cbox.SelectedValueChanged += new EventHandler(cbox2_SelectedValueChanged);
+            cbox.SelectedValueChanged += new EventHandler(cbox_SelectedValueChanged);
 
             #region init goods control
             DataTable goodsTable = new DataTable();
@@ -268,16 +268,16 @@ namespace QuabeNia
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void cbox2_SelectedValueChanged(object sender, EventArgs e)
+        private void cbox_SelectedValueChanged(object sender, EventArgs e)
         {
             string value = GenericObject.ConvertToString(gvAccounting.EditingValue);
             // The dropdown shows only the name, so the hidden int AccountingType is found by
             // matching AccountingName in the dictionary table. If no name matches, the old type
             // stays.
-            DataRow[] dr = _dtAccountingType.Select("AccountingName='" + value + "'");
-            if (dr.Length > 0)
+            DataRow[] rows = _dtAccountingType.Select("AccountingName='" + value + "'");
+            if (rows.Length > 0)
             {
-                gvAccounting.SetRowCellValue(gvAccounting.FocusedRowHandle, "AccountingType", GenericObject.ConvertToInt(dr[0]["AccountingType"]));
+                gvAccounting.SetRowCellValue(gvAccounting.FocusedRowHandle, "AccountingType", GenericObject.ConvertToInt(rows[0]["AccountingType"]));
             }
         }
 
@@ -375,40 +375,40 @@ namespace QuabeNia
 
                 foreach (DataRow dr in dt.Rows)
                 {
-                    DataRow dr1 = _detailDt.NewRow();
-                    _detailDt.Rows.Add(dr1);
-                    dr1["RegistrationID"] = GenericObject.ConvertToString(dr["Customer_ID"]).Trim();
-                    dr1["RegistrationAbbrev"] = dr["Abbrev"];
-                    dr1["ModuleID"] = moduleID;
-                    dr1["BillID"] = billID;
+                    DataRow newRow = _detailDt.NewRow();
+                    _detailDt.Rows.Add(newRow);
+                    newRow["RegistrationID"] = GenericObject.ConvertToString(dr["Customer_ID"]).Trim();
+                    newRow["RegistrationAbbrev"] = dr["Abbrev"];
+                    newRow["ModuleID"] = moduleID;
+                    newRow["BillID"] = billID;
 
                     string accName = GenericObject.ConvertToString(dr["AccountingName"]).Trim();
                     // "应收增加" maps to type 1 and every other name maps to 2. This matches the
                     // default set in InitNewRow.
                     if (accName == "应收增加")
                     {
-                        dr1["AccountingType"] = 1;
+                        newRow["AccountingType"] = 1;
                     }
                     else
                     {
-                        dr1["AccountingType"] = 2;
+                        newRow["AccountingType"] = 2;
                     }
-                    dr1["AccountingName"] = accName;
+                    newRow["AccountingName"] = accName;
                     // If priceType2 is empty, every row gets priceType1. Otherwise, "应收增加" rows
                     // get priceType1 and all other rows get priceType2.
                     if (priceType2 == "")
                     {
-                        dr1["PriceType"] = priceType1;
+                        newRow["PriceType"] = priceType1;
                     }
                     else
                     {
                         if (accName== "应收增加")
                         {
-                            dr1["PriceType"] = priceType1;
+                            newRow["PriceType"] = priceType1;
                         }
                         else
                         {
-                            dr1["PriceType"] = priceType2;
+                            newRow["PriceType"] = priceType2;
                         }
                     }
                 }

@@ -201,7 +201,7 @@ namespace QuabeNia {
                 if (strCustomer != "")
                     strValue += " and " + _CustomerAbvFieldName + " like '%" + strCustomer.Replace("'", "''") + "%'";
             }
-            gridViewTable.ActiveFilterString = strValue.ToString();
+            gridViewTable.ActiveFilterString = strValue;
             gridViewTable.BestFitColumns();
         }
         private void InitGrid() {
@@ -225,11 +225,11 @@ namespace QuabeNia {
             // The view is made editable, then every column except "selected" is locked again, so
             // only the tick box can change.
             gridViewTable.OptionsBehavior.Editable = true;
-            foreach (GridColumn s in gridViewTable.Columns) {
-                if (s.FieldName == "selected")
-                    s.OptionsColumn.AllowEdit = true;
+            foreach (GridColumn column in gridViewTable.Columns) {
+                if (column.FieldName == "selected")
+                    column.OptionsColumn.AllowEdit = true;
                 else
-                    s.OptionsColumn.AllowEdit = false;
+                    column.OptionsColumn.AllowEdit = false;
             }
             gridControlTable.Select();
             gridViewTable.FocusedRowHandle = 0;

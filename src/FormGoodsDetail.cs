@@ -143,12 +143,12 @@ namespace QuabeNia
 
             // Each price box and its label are shown only with its own module right. The values
             // are still filled in DisplayGoodDetail either way.
-            bool isHaveRetailRight = _GlobalDorvitec.RightListObject.IsHaveModuleRight("BrowseDpPrice");
-            this.txtUnitPrice.Visible = isHaveRetailRight;
-            this.lblUnitPrice.Visible = isHaveRetailRight;
-            bool isHaveBPriceRight = _GlobalDorvitec.RightListObject.IsHaveModuleRight("BrowseUnitPrice");
-            this.txtRetailPrice.Visible = isHaveBPriceRight;
-            this.lblRetailPrice.Visible = isHaveBPriceRight;
+            bool isHaveDpPriceRight = _GlobalDorvitec.RightListObject.IsHaveModuleRight("BrowseDpPrice");
+            this.txtUnitPrice.Visible = isHaveDpPriceRight;
+            this.lblUnitPrice.Visible = isHaveDpPriceRight;
+            bool isHaveUnitPriceRight = _GlobalDorvitec.RightListObject.IsHaveModuleRight("BrowseUnitPrice");
+            this.txtRetailPrice.Visible = isHaveUnitPriceRight;
+            this.lblRetailPrice.Visible = isHaveUnitPriceRight;
             // Starts with an empty picture until a product is shown.
             pictGood.ClearPicture();
         }
@@ -316,10 +316,10 @@ namespace QuabeNia
                 // A promotion retail price for the shop date, when one exists, replaces the list
                 // retail price set just above. This value is not rounded, so it shows every
                 // decimal it carries.
-                System.Data.DataTable goodsPricestr = SPromoEx7.GetGoodsRetailPrice(Convert.ToDateTime(GlobalDorvitec.GlobalDorvitecObject.ShopDate), GlobalDorvitec.GlobalDorvitecObject.ShopID, _GoodID, "");
-                if (goodsPricestr != null && goodsPricestr.Rows.Count > 0)
+                System.Data.DataTable promoPriceTable = SPromoEx7.GetGoodsRetailPrice(Convert.ToDateTime(GlobalDorvitec.GlobalDorvitecObject.ShopDate), GlobalDorvitec.GlobalDorvitecObject.ShopID, _GoodID, "");
+                if (promoPriceTable != null && promoPriceTable.Rows.Count > 0)
                 {
-                    this.txtRetailPrice.Text = GenericObject.ConvertToDecimal(goodsPricestr.Rows[0]["RetailPrice"]).ToString();
+                    this.txtRetailPrice.Text = GenericObject.ConvertToDecimal(promoPriceTable.Rows[0]["RetailPrice"]).ToString();
                 }
                 WsDorvitecGeneric.GoodsColor[] returnGoodsColor = wsDorvitecGeneric.GetGoodsColorList(_GoodID);
                 if (wsDorvitecGeneric.ReturnID > 0)
@@ -327,14 +327,14 @@ namespace QuabeNia
                     // The list is cleared only on success. On failure the previous product's
                     // colours remain and a notice is shown.
                     this.listColor.Items.Clear();
-                    int i1 = 0;
+                    int imageIndex = 0;
                     foreach (WsDorvitecGeneric.GoodsColor gc in returnGoodsColor)
                     {
                         string strTemp = gc.ColorId + " " + gc.ColorName;
                         // The item's position is also its image index in imageList1, so each row
                         // gets a different icon in list order.
-                        this.listColor.Items.Add(strTemp, i1);
-                        i1++;
+                        this.listColor.Items.Add(strTemp, imageIndex);
+                        imageIndex++;
                     }
                 }
                 else
@@ -348,11 +348,11 @@ namespace QuabeNia
                 {
                     // Same pattern as colours: positional image index, and no clearing on failure.
                     this.listLong.Items.Clear();
-                    int i2 = 0;
+                    int imageIndex = 0;
                     foreach (String gl in returnGoodsLong)
                     {
-                        this.listLong.Items.Add(gl, i2);
-                        i2++;
+                        this.listLong.Items.Add(gl, imageIndex);
+                        imageIndex++;
                     }
                 }
                 else

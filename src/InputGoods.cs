@@ -212,7 +212,7 @@ namespace QuabeNia
         /// <summary>
         /// 处理输入
         /// </summary>
-        private void AfterInput(Boolean isRaseEvent)
+        private void AfterInput(Boolean isRaiseEvent)
         {
             if (!CheckInput())
             {
@@ -220,7 +220,7 @@ namespace QuabeNia
             }
             // The event is raised before the fields are cleared, so handlers can still read the
             // public boxes. Failed validation returns early and keeps the entry.
-            if (isRaseEvent)
+            if (isRaiseEvent)
             {
                 OnBtnOkGoodsClick();
             }
@@ -372,7 +372,7 @@ namespace QuabeNia
             {
                 return;
             }
-            bool b = false;
+            bool containsColor = false;
             foreach (string item in cboColor.Properties.Items)
             {
                 // Both the list item and the typed text are cut with SplitID on the full-width
@@ -380,11 +380,11 @@ namespace QuabeNia
                 // SplitID returns matches.
                 if (GenericObject.SplitID(item, "：").Trim().Equals(GenericObject.SplitID(cboColor.Text, "：").Trim(), StringComparison.OrdinalIgnoreCase))
                 {
-                    b = true;
+                    containsColor = true;
                     break;
                 }
             }
-            if (!b)
+            if (!containsColor)
             {
                 Utility.ShowMessage(GetCaption("ColorNotExist"), "");
                 e.Cancel = true;
@@ -416,8 +416,8 @@ namespace QuabeNia
         private void LoadCaptionsProperty(string moduleID)
         {
             _FormCaptionsProperty = _DorvitecGeneric.GetLocaleString(moduleID, this.Language);
-            this.ReturnID = ((WebServiceDorvitecBase)_DorvitecGeneric).ReturnID;
-            this.ReturnMessage = ((WebServiceDorvitecBase)_DorvitecGeneric).ReturnMessage;
+            this.ReturnID = _DorvitecGeneric.ReturnID;
+            this.ReturnMessage = _DorvitecGeneric.ReturnMessage;
         }
 
         /// <summary>

@@ -140,9 +140,9 @@ namespace QuabeNia
                     return;
                 }
             }
-            catch (Exception msg)
+            catch (Exception ex)
             {
-                ExceptionManager.ShowMessage(msg.Message, this.Text, msg.ToString());
+                ExceptionManager.ShowMessage(ex.Message, this.Text, ex.ToString());
                 return;
             }
         }

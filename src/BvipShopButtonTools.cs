@@ -304,7 +304,7 @@ namespace QuabeNia
                   
                     // SizeAdd and Insert are generated only for a host control named "FormDict",
                     // and they start hidden.
-                    if (((Control)ToolsWork).Name.ToString() == "FormDict")
+                    if (ToolsWork.Name == "FormDict")
                     {
                        GenerateShopButton("SizeAdd");
                         GenerateShopButton("Insert");          
@@ -323,7 +323,7 @@ namespace QuabeNia
                     ClearShopButtons();
                     GenerateShopButton("Save");
                     GenerateShopButton("Reset");
-                    if (((Control)ToolsWork).Name.ToString() == "FormDict")
+                    if (ToolsWork.Name == "FormDict")
                     {
                         GenerateShopButton("SizeAdd");
                         GenerateShopButton("Insert");

@@ -58,7 +58,7 @@ namespace QuabeNia
             this._IsReset = false;
             this.xStart = 1;
             this.yStart = 3;
-            this.widthButton = 0x4c;
+            this.widthButton = 76;
             this.heightButton = 40;
             this.marginButton = 0;
             this.indexButton = 0;
@@ -93,12 +93,12 @@ namespace QuabeNia
         {
             // HandleButtonClick passes a detached button through here, so only ButtonName may be
             // relied on, not the button's position or parent.
-            Dorvitec.Windows.ButtonDorvitec targetObject = (Dorvitec.Windows.ButtonDorvitec) sender;
+            Dorvitec.Windows.ButtonDorvitec button = (Dorvitec.Windows.ButtonDorvitec) sender;
             // The strip changes state only when the work area accepts the click; on false the
             // buttons stay as they are.
-            if (base.ToolsWork.ButtonsClick(targetObject, e))
+            if (base.ToolsWork.ButtonsClick(button, e))
             {
-                string buttonName = targetObject.ButtonName;
+                string buttonName = button.ButtonName;
                 // Clicking a button rebuilds the strip: Modify leaves Save and Cancel enabled,
                 // Cancel goes back to the empty state, and Save goes through EmptyState.
                 this.SetButtons(buttonName);
@@ -246,7 +246,7 @@ namespace QuabeNia
             base.ResumeLayout();
         }
 
-        public void SetShopButtonEnable(string name, bool vale)
+        public void SetShopButtonEnable(string name, bool value)
         {
             // An empty name does nothing. Only the first ButtonDorvitec with that name is changed;
             // searching from the end, that is the last one added.
@@ -262,25 +262,25 @@ namespace QuabeNia
                         switch (name)
                         {
                             case "Analyse":
-                                base.Controls[i - 1].Enabled = vale && base.ToolsWork.MainConsole.globalDorvitec.RightListObject.IsHaveModuleRight("PdAnalyzeByCustomer");
+                                base.Controls[i - 1].Enabled = value && base.ToolsWork.MainConsole.globalDorvitec.RightListObject.IsHaveModuleRight("PdAnalyzeByCustomer");
                                 return;
 
                             case "Modify":
                                 // As in GenerateShopButton, Modify stays disabled while offline.
-                                base.Controls[i - 1].Enabled = vale && (this.rightAdd != null) && this.rightAdd.Modify && !GenericObject.IsOffline;
+                                base.Controls[i - 1].Enabled = value && (this.rightAdd != null) && this.rightAdd.Modify && !GenericObject.IsOffline;
                                 return;
 
                             case "Save":
-                                base.Controls[i - 1].Enabled = vale;
+                                base.Controls[i - 1].Enabled = value;
                                 return;
 
                             case "Cancel":
-                                base.Controls[i - 1].Enabled = vale && (this.rightAdd != null) && this.rightAdd.Post;
+                                base.Controls[i - 1].Enabled = value && (this.rightAdd != null) && this.rightAdd.Post;
                                 return;
                         }
                         // Names not handled above, Close among them, take the requested value
                         // unchanged.
-                        base.Controls[i - 1].Enabled = vale;
+                        base.Controls[i - 1].Enabled = value;
                         break;
                     }
                 }
@@ -333,9 +333,9 @@ namespace QuabeNia
         /// </summary>
         public void HandleButtonClick(string buttonName)
         {
-            Dorvitec.Windows.ButtonDorvitec targetObject = new Dorvitec.Windows.ButtonDorvitec();
-            targetObject.ButtonName = buttonName;
-            this.Button_Click(targetObject, null);
+            Dorvitec.Windows.ButtonDorvitec button = new Dorvitec.Windows.ButtonDorvitec();
+            button.ButtonName = buttonName;
+            this.Button_Click(button, null);
         }
 
         public void ResetButtons()

@@ -58,7 +58,7 @@ namespace QuabeNia
             this._IsReset = false;
             this.xStart = 1;
             this.yStart = 3;
-            this.widthButton = 0x4c;
+            this.widthButton = 76;
             this.heightButton = 40;
             this.marginButton = 0;
             this.indexButton = 0;
@@ -89,12 +89,12 @@ namespace QuabeNia
 
         private void Button_Click(object sender, EventArgs e)
         {
-            Dorvitec.Windows.ButtonDorvitec targetObject = (Dorvitec.Windows.ButtonDorvitec) sender;
+            Dorvitec.Windows.ButtonDorvitec button = (Dorvitec.Windows.ButtonDorvitec) sender;
             // Unlike the begin strip, an accepted click never rebuilds these buttons; the caller
             // must call SetButtons to switch between CostSave and CostUpdate.
-            if (base.ToolsWork.ButtonsClick(targetObject, e))
+            if (base.ToolsWork.ButtonsClick(button, e))
             {
-                string buttonName = targetObject.ButtonName;
+                string buttonName = button.ButtonName;
                 if (buttonName == "Total")
                 {
                     this.lastButtonName = buttonName;
@@ -236,7 +236,7 @@ namespace QuabeNia
             base.ResumeLayout();
         }
 
-        public void SetShopButtonEnable(string name, bool vale)
+        public void SetShopButtonEnable(string name, bool value)
         {
             if (name != "")
             {
@@ -249,26 +249,26 @@ namespace QuabeNia
                         switch (name)
                         {
                             case "Analyse":
-                                base.Controls[i - 1].Enabled = vale && base.ToolsWork.MainConsole.globalDorvitec.RightListObject.IsHaveModuleRight("PdAnalyzeByCustomer");
+                                base.Controls[i - 1].Enabled = value && base.ToolsWork.MainConsole.globalDorvitec.RightListObject.IsHaveModuleRight("PdAnalyzeByCustomer");
                                 return;
 
                             case "Modify":
                                 // Modify and Cancel dereference rightAdd without a null check, and
                                 // they also require their rights.
-                                base.Controls[i - 1].Enabled = vale && this.rightAdd.Modify;
+                                base.Controls[i - 1].Enabled = value && this.rightAdd.Modify;
                                 return;
 
                             case "Save":
-                                base.Controls[i - 1].Enabled = vale;
+                                base.Controls[i - 1].Enabled = value;
                                 return;
 
                             case "Cancel":
-                                base.Controls[i - 1].Enabled = vale && this.rightAdd.Post;
+                                base.Controls[i - 1].Enabled = value && this.rightAdd.Post;
                                 return;
                         }
                         // Names with no case above, such as Total, Look, Delete and Close, take
                         // the requested value directly.
-                        base.Controls[i - 1].Enabled = vale;
+                        base.Controls[i - 1].Enabled = value;
                         break;
                     }
                 }
@@ -325,9 +325,9 @@ namespace QuabeNia
         /// </summary>
         public void HandleButtonClick(string buttonName)
         {
-            Dorvitec.Windows.ButtonDorvitec targetObject = new Dorvitec.Windows.ButtonDorvitec();
-            targetObject.ButtonName = buttonName;
-            this.Button_Click(targetObject, null);
+            Dorvitec.Windows.ButtonDorvitec button = new Dorvitec.Windows.ButtonDorvitec();
+            button.ButtonName = buttonName;
+            this.Button_Click(button, null);
         }
 
         /// <summary>

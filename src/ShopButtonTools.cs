@@ -450,8 +450,8 @@ namespace QuabeNia {
 		/// 设置按钮的可用性
 		/// </summary>
 		/// <param name="name"></param>
-		/// <param name="vale"></param>
-		public void SetShopButtonEnable(string name,bool vale)
+		/// <param name="value"></param>
+		public void SetShopButtonEnable(string name,bool value)
 		{
 			if (name!="")
 			{
@@ -466,23 +466,23 @@ namespace QuabeNia {
 							if (name=="Analyse")
 							{
 
-                                this.Controls[i - 1].Enabled = vale && ToolsWork.MainConsole.globalDorvitec.RightListObject.IsHaveModuleRight("PdAnalyzeByCustomer");    
+                                this.Controls[i - 1].Enabled = value && ToolsWork.MainConsole.globalDorvitec.RightListObject.IsHaveModuleRight("PdAnalyzeByCustomer");    
 							}
                             else if (name == "Modify")
                             {
-                                this.Controls[i - 1].Enabled = vale && rightAdd != null && rightAdd.Modify;
+                                this.Controls[i - 1].Enabled = value && rightAdd != null && rightAdd.Modify;
                             }
                             else if (name == "Delete")
                             {
-                                Controls[i - 1].Enabled = vale && rightAdd != null && rightAdd.DeleteRec;
+                                Controls[i - 1].Enabled = value && rightAdd != null && rightAdd.DeleteRec;
                             }
                             else if (name == "Post")
                             {
-                                Controls[i - 1].Enabled = vale && rightAdd != null && rightAdd.Post;
+                                Controls[i - 1].Enabled = value && rightAdd != null && rightAdd.Post;
                             }
                             else
                             {
-                                Controls[i - 1].Enabled = vale;
+                                Controls[i - 1].Enabled = value;
                             }
 							break;
 						}
@@ -499,8 +499,7 @@ namespace QuabeNia {
             // Export and Import are enabled only when the Excel interop assembly sits beside the
             // executable. The file is checked every time either button is built.
             String fileName = System.Windows.Forms.Application.StartupPath + "\\Microsoft.Office.Interop.Excel.dll";
-            Boolean boo = System.IO.File.Exists(fileName);
-            return boo;
+            return System.IO.File.Exists(fileName);
             
         }
 
@@ -697,11 +696,11 @@ namespace QuabeNia {
 
             // The icon is the resource named like the button, scaled to 20x20. Names without a
             // resource get no image.
-            Bitmap myBitmao = (Bitmap)rm.GetObject(name);
-            if (myBitmao != null)
+            Bitmap myBitmap = (Bitmap)rm.GetObject(name);
+            if (myBitmap != null)
             {
-                Image myimage = myBitmao.GetThumbnailImage(20, 20, null, new IntPtr());
-                myBitmao.Dispose();
+                Image myimage = myBitmap.GetThumbnailImage(20, 20, null, IntPtr.Zero);
+                myBitmap.Dispose();
 
                 buttonDorvitec.Image = myimage;
                 // Disposing a button leaves its image alone, so the thumbnail goes with it here.
@@ -755,13 +754,12 @@ namespace QuabeNia {
 				}
 				if (buttonName == "Delete")
 				{
-					Windows.BillOperateEventArgs boea1 = (Windows.BillOperateEventArgs)((EventArgs)boea);
 					// An empty field name defaults to "Bill" before OnDelete runs.
-					if (string.IsNullOrEmpty(boea1.BillIDFieldName))
+					if (string.IsNullOrEmpty(boea.BillIDFieldName))
 					{
-						boea1.BillIDFieldName = "Bill";
+						boea.BillIDFieldName = "Bill";
 					}
-                    ToolsWork.OnDelete(boea1.BillID, boea1.BillIDFieldName);
+                    ToolsWork.OnDelete(boea.BillID, boea.BillIDFieldName);
 				}
 				// Opens after SetButtons("Other"), which leaves the buttons unchanged.
 				if (buttonName == "Other") popupMenu1.ShowPopup(MousePosition);

@@ -318,17 +318,17 @@ namespace LookupGridTools.Tool
             }
             Utility.AddFilter("__UserNO", GlobalDorvitec.StaticUserID, ds.Tables[0]);
             DataTable dt = Torvoza.Fgs.Agent.Right.Find(ds);
-            DataTable dtSource = (DataTable)this.gridControlData.DataSource;
-            dtSource.Rows.Clear();
+            DataTable dtTarget = (DataTable)this.gridControlData.DataSource;
+            dtTarget.Rows.Clear();
 
             // Copies only UserNo and UserName. Null source values pass through
             // GenericObject.ConvertToString before they reach the string columns.
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                DataRow row = dtSource.NewRow();
+                DataRow row = dtTarget.NewRow();
                 row["UserNo"] = GenericObject.ConvertToString(dt.Rows[i]["UserNo"]);
                 row["UserName"] = GenericObject.ConvertToString(dt.Rows[i]["UserName"]);
-                dtSource.Rows.Add(row);
+                dtTarget.Rows.Add(row);
             }
             this.lblRowsCount.Text = dt.Rows.Count.ToString();
             gridViewData.BestFitColumns();
@@ -339,15 +339,15 @@ namespace LookupGridTools.Tool
             DataSet ds = Utility.GetFilterDataSet();
             Utility.AddFilter("__UserNo", GlobalDorvitec.StaticUserID, ds.Tables[0]);
             DataTable dt = ChannelGroup.Find(ds);
-            DataTable dtSource = (DataTable)this.gridControlData.DataSource;
-            dtSource.Rows.Clear();
+            DataTable dtTarget = (DataTable)this.gridControlData.DataSource;
+            dtTarget.Rows.Clear();
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                DataRow row = dtSource.NewRow();
+                DataRow row = dtTarget.NewRow();
                 row["GroupID"] = GenericObject.ConvertToString(dt.Rows[i]["GroupID"]);
                 row["GroupName"] = GenericObject.ConvertToString(dt.Rows[i]["GroupName"]);
-                dtSource.Rows.Add(row);
+                dtTarget.Rows.Add(row);
             }
             this.lblRowsCount.Text = dt.Rows.Count.ToString();
             this.gridViewData.BestFitColumns();
@@ -358,15 +358,15 @@ namespace LookupGridTools.Tool
             DataSet ds = Utility.GetFilterDataSet();
             Utility.AddFilter("__UserNo", GlobalDorvitec.StaticUserID, ds.Tables[0]);
             DataTable dt = Torvoza.Fgs.Agent.RightGroup.Find(ds);
-            DataTable dtSource = (DataTable)this.gridControlData.DataSource;
-            dtSource.Rows.Clear();
+            DataTable dtTarget = (DataTable)this.gridControlData.DataSource;
+            dtTarget.Rows.Clear();
 
             for (int i = 0; i < dt.Rows.Count; i++)
             {
-                DataRow row = dtSource.NewRow();
+                DataRow row = dtTarget.NewRow();
                 row["GroupID"] = GenericObject.ConvertToString(dt.Rows[i]["GroupID"]);
                 row["GroupName"] = GenericObject.ConvertToString(dt.Rows[i]["GroupName"]);
-                dtSource.Rows.Add(row);
+                dtTarget.Rows.Add(row);
             }
             this.lblRowsCount.Text = dt.Rows.Count.ToString();
             this.gridViewData.BestFitColumns();
@@ -374,21 +374,21 @@ namespace LookupGridTools.Tool
 
         private void DisplayData(Dorvitec.Generic.WsDorvitecGeneric.Customer[] customer)
         {
-            DataTable dtSource = (DataTable)this.gridControlData.DataSource;
+            DataTable dtTarget = (DataTable)this.gridControlData.DataSource;
             // The grid repaints once after the bulk change. EndDataUpdate is in finally so the
             // update lock is released even if copying a row throws.
             this.gridViewData.BeginDataUpdate();
             try
             {
-                dtSource.Rows.Clear();
+                dtTarget.Rows.Clear();
                 foreach (Dorvitec.Generic.WsDorvitecGeneric.Customer cust in customer)
                 {
-                    DataRow row = dtSource.NewRow();
+                    DataRow row = dtTarget.NewRow();
                     // Written by position: column 0 takes the id and column 1 the abbreviation,
                     // matching the two-column customer layouts.
                     row[0] = cust.CustomerId;
                     row[1] = cust.CustomerAbbrev;
-                    dtSource.Rows.Add(row);
+                    dtTarget.Rows.Add(row);
                 }
                 this.lblRowsCount.Text = customer.Length.ToString();
             }
@@ -627,9 +627,9 @@ namespace LookupGridTools.Tool
 
                 Dorvitec.Windows.ButtonDorvitec btn = new Dorvitec.Windows.ButtonDorvitec();
                 btn.ButtonName = "Display";
-                Dorvitec.Generic.ObjectEventArgs e1 = new Dorvitec.Generic.ObjectEventArgs();
-                e1.ObjectDorvitec = _AcceptID;
-                this.ToolsWork.ButtonsClick(btn, e1);
+                Dorvitec.Generic.ObjectEventArgs args = new Dorvitec.Generic.ObjectEventArgs();
+                args.ObjectDorvitec = _AcceptID;
+                this.ToolsWork.ButtonsClick(btn, args);
             }
         }
         
@@ -763,11 +763,11 @@ namespace LookupGridTools.Tool
             if (GetIDValue())
             {
             }
-            EventHandler<ObjectEventArgs> temp = this.FocusedRowChanged;
-            ObjectEventArgs obj = new ObjectEventArgs();
-            obj.ObjectDorvitec = _AcceptID;
-            if (temp != null)
-                temp(null, obj);
+            EventHandler<ObjectEventArgs> handler = this.FocusedRowChanged;
+            ObjectEventArgs args = new ObjectEventArgs();
+            args.ObjectDorvitec = _AcceptID;
+            if (handler != null)
+                handler(null, args);
         }
         #endregion
         /// <summary>

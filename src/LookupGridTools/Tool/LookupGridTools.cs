@@ -206,25 +206,25 @@ namespace LookupGridTools.Tool
                     AgentPurchase();
                     break;
                 case ShopWorkType.AgentPuReceipt:
-                    AgentPuReceipt1();
+                    AgentPuReceipt();
                     break;
                 case ShopWorkType.OtherStorage:
                     OtherStorage();
                     break;
                 case ShopWorkType.AgentShopTin:
-                    AgentShopTin1();
+                    AgentShopTin();
                     break;
                 case ShopWorkType.AgentRenotice:
-                    AgentRenotice1();
+                    AgentRenotice();
                     break;
                 case ShopWorkType.AgentPurchasePuReturn:
                     AgentPurchasePuReturn();
                     break;
                 case ShopWorkType.AgentDealeReturn:
-                    AgentDealeReturn2();
+                    AgentDealeReturn();
                     break;
                 case ShopWorkType.AgentPuReNoticePuReturn:
-                    AgentPuReNotice2();
+                    AgentPuReNoticePuReturn();
                     break;
                 case ShopWorkType.GetSubscription:
                     GetSubscription();
@@ -376,7 +376,7 @@ namespace LookupGridTools.Tool
             DisplayData(ShopWorkType.AgentPurchase, Torvoza.Fgs.Agent.Generic.GetTableData("Purchase"));
         }
 
-        private void AgentPuReceipt1()
+        private void AgentPuReceipt()
         {
             DisplayData(ShopWorkType.AgentPuReceipt, Torvoza.Fgs.Agent.Generic.GetTableData("PuReceipt"));
         }
@@ -386,13 +386,13 @@ namespace LookupGridTools.Tool
             DisplayData(ShopWorkType.OtherStorage, Torvoza.Fgs.Agent.Generic.GetTableData("OtherStorage"));
         }
 
-        private void AgentShopTin1()
+        private void AgentShopTin()
         {
             DisplayData(ShopWorkType.AgentShopTin, Torvoza.Fgs.Agent.Generic.GetTableData("ShopTin"));
         }
 
 
-        private void AgentRenotice1()
+        private void AgentRenotice()
         {
             DisplayData(ShopWorkType.AgentRenotice, Torvoza.Fgs.Agent.Generic.GetTableData("Renotice"));
         }
@@ -402,12 +402,12 @@ namespace LookupGridTools.Tool
             DisplayData(ShopWorkType.AgentPurchasePuReturn, Torvoza.Fgs.Agent.Generic.GetTableData("PuReturn"));
         }
 
-        private void AgentDealeReturn2()
+        private void AgentDealeReturn()
         {
             DisplayData(ShopWorkType.AgentDealeReturn, Torvoza.Fgs.Agent.Generic.GetTableData("DealeReturn"));
         }
 
-        private void AgentPuReNotice2()
+        private void AgentPuReNoticePuReturn()
         {
             DisplayData(ShopWorkType.AgentPuReNoticePuReturn, Torvoza.Fgs.Agent.Generic.GetTableData("PuRenotice"));
         }
@@ -660,9 +660,9 @@ namespace LookupGridTools.Tool
             {
                 ButtonDorvitec btn = new ButtonDorvitec();
                 btn.ButtonName = "Display";
-                ObjectEventArgs e1 = new ObjectEventArgs();
-                e1.ObjectDorvitec = _AcceptID;
-                ToolsWork.ButtonsClick(btn, e1);//获取单据
+                ObjectEventArgs args = new ObjectEventArgs();
+                args.ObjectDorvitec = _AcceptID;
+                ToolsWork.ButtonsClick(btn, args);//获取单据
             }
         }
         /// <summary>
